@@ -1,0 +1,58 @@
+using System.Data;
+using System.Windows.Forms;
+
+namespace Fenbevel.Services
+{
+    public class BaseService
+    {
+        public static readonly KsService service = new KsService();
+    }
+
+    /// <summary>
+    /// 数据字典（服务端 GetDictionary 全部字典项，按字典代码取 value/text 表）
+    /// </summary>
+    public class WSDataDictionary
+    {
+        private DataTable tbDictionary;
+
+        public DataTable this[string dicCode]
+        {
+            get
+            {
+                if (tbDictionary == null)
+                    tbDictionary = BaseService.service.GetDictionary().Tables["tb_dictionary"];
+                DataView view = new DataView(tbDictionary, "dic_code = '" + dicCode.Replace("'", "''") + "'", "ordinal", DataViewRowState.CurrentRows);
+                return view.ToTable("dic_" + dicCode, false, "value", "text");
+            }
+        }
+
+        public void DataBind(string dicCode, ComboBox combo)
+        {
+            ListDataBind(this[dicCode].DefaultView, combo);
+        }
+
+        public void DataBind(DataView view, ComboBox combo)
+        {
+            ListDataBind(view, combo);
+        }
+
+        public static void ListDataBind(DataView view, ListControl list)
+        {
+            list.DisplayMember = "text";
+            list.ValueMember = "value";
+            list.DataSource = view;
+        }
+    }
+
+    public static class DataDictoinaryBuilder
+    {
+        private static WSDataDictionary dictionary;
+
+        public static WSDataDictionary Build()
+        {
+            if (dictionary == null)
+                dictionary = new WSDataDictionary();
+            return dictionary;
+        }
+    }
+}
