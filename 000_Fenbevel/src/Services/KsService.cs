@@ -17,6 +17,16 @@ namespace Fenbevel.Services
             this.Url = ConfigurationManager.AppSettings["ServiceUrl"];
         }
 
+        /// <summary>
+        /// 请求带上登录用户
+        /// </summary>
+        protected override System.Net.WebRequest GetWebRequest(System.Uri uri)
+        {
+            System.Net.WebRequest request = base.GetWebRequest(uri);
+            request.Headers.Add("UserCode", Fenbevel.Client.ClientInfo.user_code);
+            return request;
+        }
+
         [SoapDocumentMethod("http://tempuri.org/OpGetCustomCols", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         public DataSet OpGetCustomCols()
         {
