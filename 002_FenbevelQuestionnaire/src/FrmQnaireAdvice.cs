@@ -101,7 +101,6 @@ namespace Fenbevel.Questionnaire
             this.dgvAdvice.AllowUserToResizeRows = false;
             alternatingStyle.BackColor = Color.FromArgb(244, 244, 244);
             this.dgvAdvice.AlternatingRowsDefaultCellStyle = alternatingStyle;
-            this.dgvAdvice.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             this.dgvAdvice.BackgroundColor = SystemColors.Window;
             headerStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             headerStyle.BackColor = SystemColors.Control;
@@ -119,6 +118,7 @@ namespace Fenbevel.Questionnaire
             this.lower_limit,
             this.upper_limit,
             this.advice_content});
+            this.dgvAdvice.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             cellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             cellStyle.BackColor = SystemColors.Window;
             cellStyle.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));

@@ -28,6 +28,7 @@ namespace Fenbevel.Data
     /// </summary>
     public class DBConnect
     {
+        private static readonly DataBaseType dataBaseType = (DataBaseType)Enum.Parse(typeof(DataBaseType), ConfigurationManager.AppSettings["DataBaseType"]);
         private readonly string connectionString;
         private string commandText;
         private readonly List<MySqlParameter> parameters = new List<MySqlParameter>();
@@ -39,7 +40,7 @@ namespace Fenbevel.Data
 
         public DataBaseType GetDataBaseType()
         {
-            return (DataBaseType)Enum.Parse(typeof(DataBaseType), ConfigurationManager.AppSettings["DataBaseType"]);
+            return dataBaseType;
         }
 
         public void SetCommand(string sql)
@@ -90,14 +91,17 @@ namespace Fenbevel.Data
     /// </summary>
     public class VersionInfo
     {
+        private static readonly string connectionString = ConfigurationManager.ConnectionStrings["DBConnection"].ConnectionString;
+        private static readonly string tablePrefix = ConfigurationManager.AppSettings["TablePrefix"];
+
         public DBConnect DBC
         {
-            get { return new DBConnect(ConfigurationManager.ConnectionStrings["DBConnection"].ConnectionString); }
+            get { return new DBConnect(connectionString); }
         }
 
         public static string TablePrefix
         {
-            get { return ConfigurationManager.AppSettings["TablePrefix"]; }
+            get { return tablePrefix; }
         }
     }
 
@@ -106,9 +110,11 @@ namespace Fenbevel.Data
     /// </summary>
     public class ParamsConfQnaire
     {
+        private static readonly QnaireVersion version = (QnaireVersion)Enum.Parse(typeof(QnaireVersion), ConfigurationManager.AppSettings["QnaireVersion"]);
+
         public QnaireVersion Version
         {
-            get { return (QnaireVersion)Enum.Parse(typeof(QnaireVersion), ConfigurationManager.AppSettings["QnaireVersion"]); }
+            get { return version; }
         }
     }
 

@@ -9,12 +9,11 @@ namespace Fenbevel.Reports
     /// </summary>
     public class IndiReport
     {
+        private static readonly string reportPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["ReportPath"]) + Path.DirectorySeparatorChar;
+
         public static string ReportPath
         {
-            get
-            {
-                return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["ReportPath"]) + Path.DirectorySeparatorChar;
-            }
+            get { return reportPath; }
         }
     }
 }

@@ -5,7 +5,20 @@ namespace Fenbevel.Services
 {
     public class BaseService
     {
-        public static readonly KsService service = new KsService();
+        private static KsService instance;
+
+        /// <summary>
+        /// 共用的服务代理
+        /// </summary>
+        public static KsService service
+        {
+            get
+            {
+                if (instance == null)
+                    instance = new KsService();
+                return instance;
+            }
+        }
     }
 
     /// <summary>

@@ -12,9 +12,11 @@ namespace Fenbevel.Services
     [WebServiceBinding(Name = "ServicesSoap", Namespace = "http://tempuri.org/")]
     public partial class KsService : SoapHttpClientProtocol
     {
+        private static readonly string serviceUrl = ConfigurationManager.AppSettings["ServiceUrl"];
+
         public KsService()
         {
-            this.Url = ConfigurationManager.AppSettings["ServiceUrl"];
+            this.Url = serviceUrl;
         }
 
         /// <summary>

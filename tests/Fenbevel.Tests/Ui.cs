@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Fenbevel.Tests
+{
+    /// <summary>
+    /// Drives the program's forms: reaches their controls and handlers, and answers the modal
+    /// boxes and dialogs they open from a WinForms timer, so that no test waits on one.
+    /// </summary>
+    /// <summary>
+    /// Base of the tests: the program reads its settings once per type; under the test host,
+    /// Mono's first SOAP proxy swaps the configuration system for the host's, so the settings
+    /// are read before any proxy exists.
+    /// </summary>
+    public abstract class UiTest
+    {
+        static UiTest()
+        {
+            foreach (Type t in new[] { typeof(Fenbevel.Client.ClientInfo), typeof(Fenbevel.Data.VersionInfo), typeof(Fenbevel.Data.DBConnect),
+                typeof(Fenbevel.Data.ParamsConfQnaire), typeof(Fenbevel.Reports.IndiReport), typeof(Fenbevel.Services.KsService) })
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+        }
+    }
+
+    static class Ui
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, All);
+                if (f != null) return (T)f.GetValue(o);
+                PropertyInfo p = t.GetProperty(name, All);
+                if (p != null) return (T)p.GetValue(o);
+            }
+            throw new MissingMemberException(o.GetType().Name, name);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethods(All).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length && x.DeclaringType == t);
+                if (m != null)
+                {
+                    try { return m.Invoke(o, args); }
+                    catch (TargetInvocationException ex) { throw ex.InnerException; }
+                }
+            }
+            throw new MissingMethodException(o.GetType().Name, name);
+        }
+
+        /// <summary>
+        /// Clicks a button through its Click handlers.
+        /// </summary>
+        public static void Click(object form, string button)
+        {
+            Get<Button>(form, button).PerformClick();
+        }
+
+        public static void Pump(int times = 10)
+        {
+            for (int i = 0; i < times; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        }
+
+        /// <summary>
+        /// Runs action; every modal form it opens is handed to onDialog (a message box to its text)
+        /// and then closed with answer. Returns the texts of the message boxes.
+        /// </summary>
+        public static List<string> Answering(Action action, DialogResult answer = DialogResult.OK, Action<Form> onDialog = null)
+        {
+            List<string> texts = new List<string>();
+            HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (before.Contains(f) || !f.Modal || !f.Visible) continue;
+                    before.Add(f);
+                    if (f.GetType().Name.Contains("MessageBox"))
+                        texts.Add(string.Join("|", f.GetType().GetFields(All).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))));
+                    else if (onDialog != null)
+                        onDialog(f);
+                    f.DialogResult = answer;
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+    }
+}
