@@ -66,6 +66,18 @@ namespace Fenbevel.Tests
             Get<Button>(form, button).PerformClick();
         }
 
+        /// <summary>
+        /// Answers a file dialog with path, as a user types it and presses Open or Save.
+        /// </summary>
+        public static Action<Form> PickFile(string path)
+        {
+            return f =>
+            {
+                f.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = path;
+                f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            };
+        }
+
         public static void Pump(int times = 10)
         {
             for (int i = 0; i < times; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }

@@ -1,0 +1,69 @@
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Fenbevel.Client;
+using Fenbevel.OpRisk.Controls;
+using Xunit;
+
+namespace Fenbevel.Tests
+{
+    public class AttachmentTests : UiTest
+    {
+        static FileManage NewFileManage(out Form host)
+        {
+            host = new Form();
+            FileManage fm = new FileManage();
+            host.Controls.Add(fm);
+            host.Show();
+            return fm;
+        }
+
+        static void Upload(FileManage fm, string path, string user)
+        {
+            string saved = ClientInfo.user_code;
+            ClientInfo.user_code = user;
+            try
+            {
+                Ui.Answering(() => { Ui.Click(fm, "btnPickFile"); for (int i = 0; i < 50 && Ui.Get<System.ComponentModel.BackgroundWorker>(fm, "backgroundWorkerUpload").IsBusy; i++) Ui.Pump(1); Ui.Pump(); },
+                    DialogResult.OK, Ui.PickFile(path));
+            }
+            finally { ClientInfo.user_code = saved; }
+        }
+
+        [Fact]
+        public void UploadIsRefusedUntilSavedThenListsOpensAndDeletesOwnFilesOnly()
+        {
+            Form host;
+            FileManage fm = NewFileManage(out host);
+            Assert.Equal(new[] { "请先保存该信息！" }, Ui.Answering(() => Ui.Click(fm, "btnPickFile")).Select(t => t.Split('|')[0]));
+
+            string busiId = System.Guid.NewGuid().ToString("N").Substring(0, 12);
+            fm.SetParams("instant", busiId);
+            string path = Path.Combine(Path.GetTempPath(), "附件" + busiId + ".txt");
+            File.WriteAllBytes(path, new byte[] { 1, 2, 3, 250 });
+            Upload(fm, path, ClientInfo.user_code);
+            Upload(fm, path, "zhangs");
+
+            DataGridView dgv = Ui.Get<DataGridView>(fm, "dgvFile");
+            DataTable files = (DataTable)dgv.DataSource;
+            Assert.Equal(2, files.Rows.Count);
+            Assert.Equal(new[] { ClientInfo.user_code, "zhangs" }, files.Rows.Cast<DataRow>().Select(r => r["upload_user"].ToString()));
+
+            string local = (string)Ui.Call(fm, "DownloadFile", files.Rows[0]["file_id"].ToString(), Path.GetFileName(path), "", false);
+            for (int i = 0; i < 50 && Ui.Get<System.ComponentModel.BackgroundWorker>(fm, "backgroundWorkerDownload").IsBusy; i++) Ui.Pump(1);
+            Assert.Equal(new byte[] { 1, 2, 3, 250 }, File.ReadAllBytes(local));
+
+            dgv.CurrentCell = dgv.Rows[1].Cells["file_name"];
+            Assert.False(Ui.Get<Button>(fm, "btnDelete").Enabled);
+            dgv.CurrentCell = dgv.Rows[0].Cells["file_name"];
+            Assert.True(Ui.Get<Button>(fm, "btnDelete").Enabled);
+            Ui.Answering(() => Ui.Click(fm, "btnDelete"));
+            Assert.Equal(new[] { "zhangs" }, ((DataTable)dgv.DataSource).Rows.Cast<DataRow>().Select(r => r["upload_user"].ToString()));
+
+            fm.ViewOnly = true;
+            Assert.False(Ui.Get<Button>(fm, "btnPickFile").Enabled);
+            host.Close();
+        }
+    }
+}
