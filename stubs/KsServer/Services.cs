@@ -291,19 +291,22 @@ namespace KsServer
             DataTable result = Db.Query("tb_result", sql, args.ToArray());
             DataTable output = OutputControl(functionId);
 
-            string busiType = func["busi_type"].ToString();
-            if (busiType.Length > 0)
+            // busi_type lists the report types whose custom fields the register shows.
+            foreach (string busiType in func["busi_type"].ToString().Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 DataTable custom = Db.Query("t", "select c.report_id, c.col_name, c.col_value from tb_report_custom c where c.rpt_type = @type", "@type", busiType);
                 foreach (DataRow col in Db.Query("t", "select col_name, col_text from tb_custom_cols where busi_type = @type order by ordinal", "@type", busiType).Rows)
                 {
                     string name = col["col_name"].ToString();
-                    result.Columns.Add(name, typeof(string));
-                    output.Rows.Add(name, col["col_text"], 0, 0, 1);
+                    if (!result.Columns.Contains(name))
+                    {
+                        result.Columns.Add(name, typeof(string));
+                        output.Rows.Add(name, col["col_text"], 0, 0, 1);
+                    }
                     foreach (DataRow dr in result.Rows)
                     {
                         DataRow[] found = custom.Select("report_id = '" + dr["report_id"] + "' and col_name = '" + name + "'");
-                        dr[name] = found.Length > 0 ? found[0]["col_value"] : "";
+                        if (found.Length > 0) dr[name] = found[0]["col_value"];
                     }
                 }
             }

@@ -73,7 +73,8 @@ namespace Fenbevel.Tests
         {
             return f =>
             {
-                f.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = path;
+                int y = f.Controls.OfType<Label>().Single(l => l.Text == "File name:").Top;
+                f.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.Top == y).Text = path;
                 f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
             };
         }
@@ -90,6 +91,7 @@ namespace Fenbevel.Tests
         public static List<string> Answering(Action action, DialogResult answer = DialogResult.OK, Action<Form> onDialog = null)
         {
             List<string> texts = new List<string>();
+            Exception failure = null;
             HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -101,7 +103,11 @@ namespace Fenbevel.Tests
                     if (f.GetType().Name.Contains("MessageBox"))
                         texts.Add(string.Join("|", f.GetType().GetFields(All).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))));
                     else if (onDialog != null)
-                        onDialog(f);
+                    {
+                        try { onDialog(f); }
+                        catch (Exception ex) { failure = failure ?? ex; }
+                    }
+                    if (f.IsDisposed || !f.Visible || f.DialogResult != DialogResult.None) continue;
                     f.DialogResult = answer;
                     f.Close();
                 }
@@ -109,6 +115,7 @@ namespace Fenbevel.Tests
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
+            if (failure != null) throw new Exception("in a dialog: " + failure.Message, failure);
             return texts;
         }
     }

@@ -82,6 +82,7 @@ namespace Fenbevel.OpRisk.Controls
                     case "dic":
                         ComboBox cmb = new ComboBox();
                         cmb.DropDownStyle = ComboBoxStyle.DropDownList;
+                        cmb.BindingContext = new BindingContext();
                         DataDictoinaryBuilder.Build().DataBind(dr["dic_code"].ToString(), cmb);
                         ctl = cmb;
                         break;

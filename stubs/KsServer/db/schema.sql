@@ -34,7 +34,7 @@ create table tb_rcsa_risk (risk_id int, dept_code varchar(10), operation_aim tex
   risk_effect varchar(4), risk_import varchar(4), required text, limitation text);
 
 -- Query functions: definition, inputs, output columns, operations, alarm ranges.
-create table tb_function (function_id varchar(10) primary key, function_name varchar(100), busi_type varchar(10), sql_text text);
+create table tb_function (function_id varchar(10) primary key, function_name varchar(100), busi_type varchar(50), sql_text text);
 create table tb_function_input (function_id varchar(10), ordinal int, param_name varchar(30), caption varchar(50));
 create table tb_output_control (function_id varchar(10), ordinal int, field_name varchar(30), caption varchar(50),
   is_total char(1) default '0', group_flag char(1) default '0', visible char(1) default '1');

@@ -89,7 +89,7 @@ insert into tb_function values
 ('52000100','即时风险报告','instant','select * from tb_rpt_instant where rpt_type = ''instant'' and title like concat(''%'', @i_title, ''%'') order by report_id'),
 ('52000300','内部损失报告','inner','select * from tb_rpt_instant where rpt_type = ''inner'' and title like concat(''%'', @i_title, ''%'') order by report_id'),
 ('52000500','外部损失报告','outer','select * from tb_rpt_outer where title like concat(''%'', @i_title, ''%'') order by report_id'),
-('52000700','风险自评估报告','','select * from tb_rpt_rcsa where report_title like concat(''%'', @i_title, ''%'') order by report_id'),
+('52000700','风险自评估报告','trace,sumup','select * from tb_rpt_rcsa where report_title like concat(''%'', @i_title, ''%'') order by report_id'),
 ('52000910','损失类型占比','','select d.text type_name, count(*) cnt, count(*) / (select count(*) from tb_rpt_outer) share from tb_rpt_outer r left join tb_dictionary d on d.dic_code = ''9070'' and d.value = r.type1 where r.corp like concat(''%'', @i_corp, ''%'') group by d.text order by d.text'),
 ('52000610','风险评估结果','','select d.dept_name, r.risk_desc, r.risk_probability, r.risk_effect, r.risk_import from tb_rcsa_risk r join tb_dept d on d.dept_code = r.dept_code where d.dept_name like concat(''%'', @i_dept, ''%'') order by r.risk_id'),
 ('52000710','风险数量统计','','select d.dept_name, sum(1) cn, sum(case when r.risk_import = ''高'' then 1 else 0 end) cn_high, sum(case when r.risk_import = ''中'' then 1 else 0 end) cn_mid, sum(case when r.risk_import = ''低'' then 1 else 0 end) cn_low from tb_rcsa_risk r join tb_dept d on d.dept_code = r.dept_code where d.dept_name like concat(''%'', @i_dept, ''%'') group by d.dept_name order by d.dept_name'),
