@@ -168,6 +168,7 @@ namespace Fenbevel.Questionnaire
             this.lower_limit.DataPropertyName = "lower_limit";
             this.lower_limit.HeaderText = "下限";
             this.lower_limit.Name = "lower_limit";
+            this.lower_limit.ValueType = typeof(long);
             this.lower_limit.Width = 54;
             //
             // upper_limit
@@ -175,6 +176,7 @@ namespace Fenbevel.Questionnaire
             this.upper_limit.DataPropertyName = "upper_limit";
             this.upper_limit.HeaderText = "上限";
             this.upper_limit.Name = "upper_limit";
+            this.upper_limit.ValueType = typeof(long);
             this.upper_limit.Width = 54;
             //
             // advice_content

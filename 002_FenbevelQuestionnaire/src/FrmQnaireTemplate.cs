@@ -350,7 +350,7 @@ namespace Fenbevel.Questionnaire
             if (tp == null) return;
 
             FrmInputName frm = new FrmInputName();
-            frm.SetParams(this.tabCtrlQuestions.SelectedTab.Name);
+            frm.SetParams(this.tabCtrlQuestions.SelectedTab.Text);
 
             if(frm.ShowDialog().Equals(DialogResult.OK))
             {

@@ -74,7 +74,7 @@ namespace Fenbevel.Questionnaire
             }
             else
             {
-                radioButton = new RadioButton();
+                radioButton = new QuestionRadioButton();
                 radioButton.AutoSize = false;
                 // Automatic checking is off so a click on the ticked option can untick it. The
                 // Click and CheckedChanged handlers do the toggling and keep one tick per parent.

@@ -49,10 +49,14 @@ namespace Fenbevel.Services
             ListDataBind(view, combo);
         }
 
+        /// <summary>
+        /// 显示 text 列、取值 value 列；没有这两列时取第二列显示、第一列取值
+        /// </summary>
         public static void ListDataBind(DataView view, ListControl list)
         {
-            list.DisplayMember = "text";
-            list.ValueMember = "value";
+            DataColumnCollection cols = view.Table.Columns;
+            list.DisplayMember = cols.Contains("text") ? "text" : cols[1].ColumnName;
+            list.ValueMember = cols.Contains("value") ? "value" : cols[0].ColumnName;
             list.DataSource = view;
         }
     }
