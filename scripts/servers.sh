@@ -11,8 +11,12 @@ conn="Server=127.0.0.1;Port=$db_port;User ID=fenbevel;Password=fenbevel;Database
 
 stop() {
   for f in "$data/ksserver.pid" "$data/mariadb.pid"; do
-    [ -f "$f" ] && kill "$(cat "$f")" 2>/dev/null || true
-    rm -f "$f"
+    if [ -f "$f" ]; then
+      pid="$(cat "$f")"
+      kill "$pid" 2>/dev/null || true
+      for i in $(seq 30); do kill -0 "$pid" 2>/dev/null || break; sleep 1; done
+      rm -f "$f"
+    fi
   done
 }
 
@@ -39,7 +43,7 @@ fi
 
 if ! (exec 3<>/dev/tcp/127.0.0.1/$ks_port) 2>/dev/null; then
   [ -f "$root/stubs/KsServer/bin/KsServer.exe" ] || dotnet build "$root/stubs/KsServer" -v q -nologo >/dev/null
-  (cd "$root/stubs/KsServer" && nohup mono bin/KsServer.exe $ks_port "$conn" >"$data/ksserver.log" 2>&1 & echo $! >"$data/ksserver.pid")
+  (cd "$root/stubs/KsServer"; nohup mono bin/KsServer.exe $ks_port "$conn" >"$data/ksserver.log" 2>&1 & echo $! >"$data/ksserver.pid")
   for i in $(seq 60); do (exec 3<>/dev/tcp/127.0.0.1/$ks_port) 2>/dev/null && break; sleep 1; done
 fi
 echo "MariaDB on 127.0.0.1:$db_port, KsServer on 127.0.0.1:$ks_port"

@@ -19,8 +19,7 @@ namespace Fenbevel.Tests
         internal static Form OpenRegister(Form frm, string functionId)
         {
             Ui.Call(frm, "SetParams", functionId);
-            frm.Show();
-            Ui.Pump();
+            Assert.Empty(Ui.Answering(() => { frm.Show(); Ui.Pump(); }));
             return frm;
         }
 

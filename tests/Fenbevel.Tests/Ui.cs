@@ -94,19 +94,28 @@ namespace Fenbevel.Tests
             Exception failure = null;
             HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             Timer timer = new Timer { Interval = 50 };
+            Dictionary<Form, int> tries = new Dictionary<Form, int>();
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (before.Contains(f) || !f.Modal || !f.Visible) continue;
-                    before.Add(f);
+                    if (before.Contains(f) || !f.Modal || !f.Visible || !f.IsHandleCreated) continue;
                     if (f.GetType().Name.Contains("MessageBox"))
                         texts.Add(string.Join("|", f.GetType().GetFields(All).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))));
                     else if (onDialog != null)
                     {
                         try { onDialog(f); }
-                        catch (Exception ex) { failure = failure ?? ex; }
+                        catch (Exception ex)
+                        {
+                            // A dialog still laying itself out is tried again on a later tick.
+                            int n;
+                            tries.TryGetValue(f, out n);
+                            tries[f] = ++n;
+                            if (n < 20) continue;
+                            failure = failure ?? ex;
+                        }
                     }
+                    before.Add(f);
                     if (f.IsDisposed || !f.Visible || f.DialogResult != DialogResult.None) continue;
                     f.DialogResult = answer;
                     f.Close();
