@@ -40,7 +40,7 @@ namespace Fenbevel.Tests
 
             string busiId = System.Guid.NewGuid().ToString("N").Substring(0, 12);
             fm.SetParams("instant", busiId);
-            string path = Path.Combine(Path.GetTempPath(), "附件" + busiId + ".txt");
+            string path = Path.Combine(Ui.Dir, "附件" + busiId + ".txt");
             File.WriteAllBytes(path, new byte[] { 1, 2, 3, 250 });
             Upload(fm, path, ClientInfo.user_code);
             Upload(fm, path, "zhangs");

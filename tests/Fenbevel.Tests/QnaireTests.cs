@@ -117,7 +117,7 @@ namespace Fenbevel.Tests
             Assert.Single(new Template(no).TableTitle.Rows);
 
             templates.SelectedValue = no;
-            string file = Path.Combine(Path.GetTempPath(), Unique("模板文件") + ".doc");
+            string file = Path.Combine(Ui.Dir, Unique("模板文件") + ".doc");
             File.WriteAllBytes(file, new byte[] { 9, 8, 7 });
             Assert.Equal("上传成功！", Ui.Answering(() => Ui.Click(f, "btnUpload"), DialogResult.OK, Ui.PickFile(file)).Single().Split('|')[0]);
             object[] downloaded = new Template(no).GetTemplate();
@@ -215,7 +215,7 @@ namespace Fenbevel.Tests
             string[] expected = qnaire.GetAdvice();
             Assert.Equal("测评结果：" + expected[0], Ui.Get<Advice>(advice, "advice").TableAdviceResult[1].Rows[0][0]);
             Assert.Contains("测评得分：" + qnaire.Score + "分", Ui.Get<Advice>(advice, "advice").TableAdviceResult[0].Rows.Cast<DataRow>().Select(r => r[0]));
-            string doc = Path.Combine(Path.GetTempPath(), Unique("建议") + ".doc");
+            string doc = Path.Combine(Ui.Dir, Unique("建议") + ".doc");
             Assert.Equal("保存成功！", Ui.Answering(() => Ui.Click(advice, "btnPrint"), DialogResult.OK, Ui.PickFile(doc)).Single().Split('|')[0]);
             string rtf = File.ReadAllText(doc);
             Assert.StartsWith(@"{\rtf1", rtf);
@@ -241,7 +241,7 @@ namespace Fenbevel.Tests
             DataTable distribution = ((Question)groups[groups.Length - 1].Questions[0]).tableStatistic;
             Assert.Equal(tm.TableAdvice.Rows.Count + 1, distribution.Rows.Count);
 
-            string doc = Path.Combine(Path.GetTempPath(), Unique("统计") + ".doc");
+            string doc = Path.Combine(Ui.Dir, Unique("统计") + ".doc");
             Assert.Equal("保存成功！", Ui.Answering(() => Ui.Click(f, "btnSave"), DialogResult.OK, Ui.PickFile(doc)).Single().Split('|')[0]);
             Assert.Contains(string.Concat("总计有".Select(c => @"\u" + (short)c + "?")), File.ReadAllText(doc));
             f.Close();

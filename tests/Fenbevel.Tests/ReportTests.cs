@@ -109,7 +109,7 @@ namespace Fenbevel.Tests
             Assert.Equal(new[] { "保存成功！" }, Ui.Answering(() => Ui.Click(f, "btnSave")).Select(t => t.Split('|')[0]));
             Assert.NotEqual("", Ui.Get<string>(f, "rptID"));
 
-            string xls = Path.Combine(Path.GetTempPath(), Unique("instant") + ".xls");
+            string xls = Path.Combine(Ui.Dir, Unique("instant") + ".xls");
             Assert.Equal("保存成功，是否打开文件？", Ui.Answering(() => Ui.Click(f, "btnPrint"), DialogResult.No, Ui.PickFile(xls)).Single().Split('|')[0]);
             HSSFWorkbook wb;
             using (FileStream fs = File.OpenRead(xls)) wb = new HSSFWorkbook(fs);

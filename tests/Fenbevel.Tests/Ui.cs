@@ -32,6 +32,11 @@ namespace Fenbevel.Tests
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+        /// <summary>
+        /// A small folder of its own for the files the tests pick in file dialogs, which list it.
+        /// </summary>
+        public static readonly string Dir = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fenbevel-tests-" + Guid.NewGuid().ToString("N"))).FullName;
+
         public static T Get<T>(object o, string name)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
@@ -74,7 +79,7 @@ namespace Fenbevel.Tests
             return f =>
             {
                 int y = f.Controls.OfType<Label>().Single(l => l.Text == "File name:").Top;
-                f.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.Top == y).Text = path;
+                f.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => Math.Abs(c.Top - y)).First().Text = path;
                 f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
             };
         }
@@ -95,15 +100,29 @@ namespace Fenbevel.Tests
             HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             Timer timer = new Timer { Interval = 50 };
             Dictionary<Form, int> tries = new Dictionary<Form, int>();
+            Dictionary<Form, int> seen = new Dictionary<Form, int>();
+            HashSet<Form> handled = new HashSet<Form>();
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (before.Contains(f) || !f.Modal || !f.Visible || !f.IsHandleCreated) continue;
+                    if (handled.Contains(f))
+                    {
+                        // Still open after its answer: close it again.
+                        f.Close();
+                        continue;
+                    }
                     if (f.GetType().Name.Contains("MessageBox"))
                         texts.Add(string.Join("|", f.GetType().GetFields(All).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))));
                     else if (onDialog != null)
                     {
+                        // A dialog gets a second to fill itself (a file dialog lists its folder on
+                        // another thread) before it is answered.
+                        int ticks;
+                        seen.TryGetValue(f, out ticks);
+                        seen[f] = ++ticks;
+                        if (ticks < 20) continue;
                         try { onDialog(f); }
                         catch (Exception ex)
                         {
@@ -111,12 +130,12 @@ namespace Fenbevel.Tests
                             int n;
                             tries.TryGetValue(f, out n);
                             tries[f] = ++n;
-                            if (n < 20) continue;
+                            if (n < 100) continue;
                             failure = failure ?? ex;
                         }
                     }
-                    before.Add(f);
-                    if (f.IsDisposed || !f.Visible || f.DialogResult != DialogResult.None) continue;
+                    handled.Add(f);
+                    if (f.DialogResult != DialogResult.None) continue;
                     f.DialogResult = answer;
                     f.Close();
                 }
