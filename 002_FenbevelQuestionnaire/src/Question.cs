@@ -263,8 +263,11 @@ namespace Fenbevel.Questionnaire
             for (int i = 0; i < names.Length; i++)
             {
                 FlowLayoutPanel row = new FlowLayoutPanel();
-                row.AutoSize = true;
+                row.WrapContents = false;
                 row.Margin = new Padding(18, 0, 0, 0);
+                // 文字标签按字体大小显示（Mono 不绘制放不下一行的文字）
+                shows[i, 1].Size = ((Label)shows[i, 1]).PreferredSize;
+                row.Size = new System.Drawing.Size(shows[i, 0].Width + shows[i, 1].Width + 8, shows[i, 1].Height + 6);
                 row.Controls.Add(shows[i, 0]);
                 row.Controls.Add(shows[i, 1]);
                 options[i] = row;
