@@ -97,6 +97,20 @@ namespace Fenbevel.Tests
                 Ui.Get<NumericUpDown>(q, "numScore").Value = option.Item2;
                 Ui.Click(q, "btnAddAnswer");
             }
+            Ui.Answering(() => Ui.Click(group, "btnAdd"), DialogResult.OK, Name("多余的问题"));
+            Question extra = Ui.Get<FlowLayoutPanel>(group, "panelMain").Controls.OfType<Question>().Last();
+            Ui.Call(extra, "Question_Click", extra, EventArgs.Empty);
+            string question = null;
+            Ui.Answering(() => Ui.Click(group, "btnModify"), DialogResult.OK, g => { question = Ui.Get<TextBox>(g, "txtName").Text; Name("改名的问题")(g); });
+            Assert.Equal("多余的问题", question);
+            Assert.Equal("改名的问题", extra.SubTitle);
+            Ui.Click(group, "btnDelete");
+            Assert.Single(Ui.Get<FlowLayoutPanel>(group, "panelMain").Controls.OfType<Question>());
+            Ui.Answering(() => Ui.Click(f, "btnAddGroup"), DialogResult.OK, Name("临时组"));
+            tabs.SelectedIndex = 1;
+            Ui.Click(f, "btnDeleteGroup");
+            Assert.Single(tabs.TabPages);
+
             Choose(q, 1);
             Ui.Get<TextBox>(q, "txtAnswer").Text = "50%以上";
             Ui.Get<NumericUpDown>(q, "numScore").Value = 8;
@@ -107,7 +121,8 @@ namespace Fenbevel.Tests
             Assert.Equal("保存成功！", Box(() => Ui.Click(f, "btnSave")));
 
             Template saved = new Template(no);
-            Assert.Equal("风险偏好调查", saved.TableTitle.Rows[0]["title_name"]);
+            Assert.Equal("风险偏好调查", saved.TableTitle.Rows.Cast<DataRow>().Single()["title_name"]);
+            Assert.Single(saved.TableSubTitle.Rows);
             Assert.Equal("您能承受的最大亏损？", saved.GetSubTitle(0, 0)["sub_title_name"]);
             Assert.Equal(new object[] { "2", "50%以上", 8 }, saved.GetAswerModel(0, 0).Select(r => new[] { r["answer_no"], r["answer_content"], r["answer_score"] }).Single());
 

@@ -108,6 +108,9 @@ namespace Fenbevel.Tests
             depts.SetStatus("03");
             Assert.Equal(new[] { "保存成功！" }, Ui.Answering(() => Ui.Click(f, "btnSave")).Select(t => t.Split('|')[0]));
             Assert.NotEqual("", Ui.Get<string>(f, "rptID"));
+            string check = null;
+            Ui.Answering(() => Ui.Click(f, "btnCheck"), DialogResult.Cancel, g => check = g.Text);
+            Assert.Equal("报告审核", check);
 
             string xls = Path.Combine(Ui.Dir, Unique("instant") + ".xls");
             Assert.Equal("保存成功，是否打开文件？", Ui.Answering(() => Ui.Click(f, "btnPrint"), DialogResult.No, Ui.PickFile(xls)).Single().Split('|')[0]);
@@ -175,6 +178,7 @@ namespace Fenbevel.Tests
             f.SetParams("sumup", "add");
             f.Show();
             Assert.Equal("风险总结报告添加", f.Text);
+            Assert.Equal("请先保存该报告！", Ui.Answering(() => Ui.Click(f, "btnCheck")).Single().Split('|')[0]);
             Assert.Equal("请填入报告名称！", Ui.Answering(() => Ui.Click(f, "btnSave")).Single().Split('|')[0]);
             string title = Unique("总结");
             Ui.Get<TextBox>(f, "txtReportTitle").Text = title;
