@@ -82,6 +82,7 @@ namespace Fenbevel.OpRisk.Controls
                     case "dic":
                         ComboBox cmb = new ComboBox();
                         cmb.DropDownStyle = ComboBoxStyle.DropDownList;
+                        // 未显示的分页上也立即绑定，以便设置和读取 SelectedValue
                         cmb.BindingContext = new BindingContext();
                         DataDictoinaryBuilder.Build().DataBind(dr["dic_code"].ToString(), cmb);
                         ctl = cmb;
