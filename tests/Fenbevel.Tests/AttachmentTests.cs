@@ -36,7 +36,7 @@ namespace Fenbevel.Tests
         {
             Form host;
             FileManage fm = NewFileManage(out host);
-            Assert.Equal(new[] { "请先保存该信息！" }, Ui.Answering(() => Ui.Click(fm, "btnPickFile")).Select(t => t.Split('|')[0]));
+            Assert.Equal("请先保存该信息！", Ui.Box(() => Ui.Click(fm, "btnPickFile")));
 
             string busiId = System.Guid.NewGuid().ToString("N").Substring(0, 12);
             fm.SetParams("instant", busiId);

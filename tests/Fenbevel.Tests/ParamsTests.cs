@@ -58,7 +58,7 @@ namespace Fenbevel.Tests
             tv.SelectedNode = Find(tv.Nodes, "营业部");
             Pick(list, "计划财务部");
             Ui.Click(f, "btnLeft");
-            Assert.Equal("保存成功！", Ui.Answering(() => Ui.Click(f, "btnSave")).Single().Split('|')[0]);
+            Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave")));
             f.Close();
 
             f = new FrmDeptManage();
@@ -84,7 +84,7 @@ namespace Fenbevel.Tests
             dept.SelectedValue = "02";
             TreeView tv = Ui.Get<TreeView>(f, "tvBusiType");
             Assert.Equal("所有类型", tv.Nodes[0].Text);
-            Assert.Equal("未做任何修改！", Ui.Answering(() => Ui.Click(f, "btnSave")).Single().Split('|')[0]);
+            Assert.Equal("未做任何修改！", Ui.Box(() => Ui.Click(f, "btnSave")));
 
             string name = "类型" + Guid.NewGuid().ToString("N").Substring(0, 6);
             tv.SelectedNode = tv.Nodes[0];
@@ -101,7 +101,7 @@ namespace Fenbevel.Tests
             Ui.Click(f, "btnModify");
             Ui.Get<TextBox>(f, "txtText").Text = "风险监测与报告";
             Ui.Click(f, "btnSubmit");
-            Assert.Equal("保存成功！", Ui.Answering(() => Ui.Click(f, "btnSave")).Single().Split('|')[0]);
+            Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave")));
 
             Func<string[]> saved = () => new ParamsData().TbBusiTypeBase.Select("dept_code = '02'", "value").Select(r => r["value"] + r["text"].ToString()).ToArray();
             Assert.Equal(new[] { "01风险监测与报告", "02" + name, "0201" + name + "子" }, saved());

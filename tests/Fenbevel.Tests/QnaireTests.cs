@@ -20,11 +20,6 @@ namespace Fenbevel.Tests
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
-        static string Box(Action action, DialogResult answer = DialogResult.OK)
-        {
-            return Ui.Answering(action, answer).Single().Split('|')[0];
-        }
-
         static Action<Form> Name(string name)
         {
             return g => { Ui.Get<TextBox>(g, "txtName").Text = name; Ui.Click(g, "btnSubmit"); };
@@ -118,7 +113,7 @@ namespace Fenbevel.Tests
             Choose(q, 0);
             Ui.Click(q, "btnDeleteAnswer");
             Assert.Equal(new[] { "2、50%以上  (8分)" }, Ui.Get<Control[]>(q, "options").Select(c => c.Text));
-            Assert.Equal("保存成功！", Box(() => Ui.Click(f, "btnSave")));
+            Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave")));
 
             Template saved = new Template(no);
             Assert.Equal("风险偏好调查", saved.TableTitle.Rows.Cast<DataRow>().Single()["title_name"]);
@@ -127,14 +122,14 @@ namespace Fenbevel.Tests
             Assert.Equal(new object[] { "2", "50%以上", 8 }, saved.GetAswerModel(0, 0).Select(r => new[] { r["answer_no"], r["answer_content"], r["answer_score"] }).Single());
 
             Ui.Answering(() => Ui.Click(f, "btnAddGroup"), DialogResult.OK, Name("未保存的组"));
-            Assert.Equal("模板已更改，是否保存?", Box(() => templates.SelectedValue = 1, DialogResult.No));
+            Assert.Equal("模板已更改，是否保存?", Ui.Box(() => templates.SelectedValue = 1, DialogResult.No));
             Assert.Equal(2, tabs.TabPages.Count);
             Assert.Single(new Template(no).TableTitle.Rows);
 
             templates.SelectedValue = no;
             string file = Path.Combine(Ui.Dir, Unique("模板文件") + ".doc");
             File.WriteAllBytes(file, new byte[] { 9, 8, 7 });
-            Assert.Equal("上传成功！", Ui.Answering(() => Ui.Click(f, "btnUpload"), DialogResult.OK, Ui.PickFile(file)).Single().Split('|')[0]);
+            Assert.Equal("上传成功！", Ui.Box(() => Ui.Click(f, "btnUpload"), DialogResult.OK, Ui.PickFile(file)));
             object[] downloaded = new Template(no).GetTemplate();
             Assert.Equal(Path.GetFileName(file), downloaded[0]);
             Assert.Equal(new byte[] { 9, 8, 7 }, downloaded[1]);
@@ -156,19 +151,19 @@ namespace Fenbevel.Tests
             int lower = dgv.Columns["lower_limit"].Index;
             DataGridViewCellValidatingEventArgs bad = (DataGridViewCellValidatingEventArgs)Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs),
                 System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public, null, new object[] { lower, 0, "abc" }, null);
-            Assert.Equal("请输入数值！", Box(() => Ui.Call(f, "dgvAdvice_CellValidating", dgv, bad)));
+            Assert.Equal("请输入数值！", Ui.Box(() => Ui.Call(f, "dgvAdvice_CellValidating", dgv, bad)));
             Assert.True(bad.Cancel);
 
             advice.Rows.Add(1, DBNull.Value, "激进型", 101, 200, "可投资高风险产品。");
             Ui.Call(f, "dgvAdvice_RowValidated", dgv, new DataGridViewCellEventArgs(0, 0));
             Assert.Equal(3L, advice.Rows[3]["advice_no"]);
-            Assert.Equal("保存成功！", Box(() => Ui.Click(f, "btnSave")));
+            Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave")));
             Template tm = new Template(1);
             Assert.Equal("激进型", tm.TableAdvice.Select("advice_no = 3")[0]["advice_name"]);
 
             dgv.Rows[3].Selected = true;
             Ui.Click(f, "btnDelete");
-            Assert.Equal("保存成功！", Box(() => Ui.Click(f, "btnSave")));
+            Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave")));
             tm.TemplateNo = 1;
             Assert.Equal(3, tm.TableAdvice.Rows.Count);
             f.Close();
@@ -188,7 +183,7 @@ namespace Fenbevel.Tests
             Ui.Get<TextBox>(f, "txtCustNo").Text = custNo;
             Ui.Get<TextBox>(f, "txtClientName").Text = "王小明";
             Ui.Get<UCRadioGroup>(f, "ucRadioGroup1").Value = "1";
-            Assert.Equal("请确认第" + questions.Count + "题是否已填写！", Box(() => Ui.Click(f, "btnSave")));
+            Assert.Equal("请确认第" + questions.Count + "题是否已填写！", Ui.Box(() => Ui.Click(f, "btnSave")));
 
             Choose(questions[questions.Count - 1], 0);
             Assert.Empty(Ui.Answering(() => Ui.Click(f, "btnSave")));
@@ -231,7 +226,7 @@ namespace Fenbevel.Tests
             Assert.Equal("测评结果：" + expected[0], Ui.Get<Advice>(advice, "advice").TableAdviceResult[1].Rows[0][0]);
             Assert.Contains("测评得分：" + qnaire.Score + "分", Ui.Get<Advice>(advice, "advice").TableAdviceResult[0].Rows.Cast<DataRow>().Select(r => r[0]));
             string doc = Path.Combine(Ui.Dir, Unique("建议") + ".doc");
-            Assert.Equal("保存成功！", Ui.Answering(() => Ui.Click(advice, "btnPrint"), DialogResult.OK, Ui.PickFile(doc)).Single().Split('|')[0]);
+            Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(advice, "btnPrint"), DialogResult.OK, Ui.PickFile(doc)));
             string rtf = File.ReadAllText(doc);
             Assert.StartsWith(@"{\rtf1", rtf);
             Assert.Contains(string.Concat(expected[0].Select(c => @"\u" + (short)c + "?")), rtf);
@@ -257,7 +252,7 @@ namespace Fenbevel.Tests
             Assert.Equal(tm.TableAdvice.Rows.Count + 1, distribution.Rows.Count);
 
             string doc = Path.Combine(Ui.Dir, Unique("统计") + ".doc");
-            Assert.Equal("保存成功！", Ui.Answering(() => Ui.Click(f, "btnSave"), DialogResult.OK, Ui.PickFile(doc)).Single().Split('|')[0]);
+            Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave"), DialogResult.OK, Ui.PickFile(doc)));
             Assert.Contains(string.Concat("总计有".Select(c => @"\u" + (short)c + "?")), File.ReadAllText(doc));
             f.Close();
         }
@@ -269,7 +264,7 @@ namespace Fenbevel.Tests
             DataRow info = reg.GetRegInfo();
             Assert.Equal("0001", info["branch_code"]);
             bool ok = true;
-            Assert.Equal("未注册或注册信息错误！", Box(() => ok = reg.CheckReg()));
+            Assert.Equal("未注册或注册信息错误！", Ui.Box(() => ok = reg.CheckReg()));
             Assert.False(ok);
             Assert.Equal("注册信息错误！", Assert.Throws<Exception>(() => reg.CheckReg("0001", "not a key")).Message);
             reg.Save("0002", "分部", "");

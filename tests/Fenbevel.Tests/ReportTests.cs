@@ -106,14 +106,14 @@ namespace Fenbevel.Tests
             Tagged<TextBox>(custom, "fund_source").Text = "同业拆借";
             TreeViewFull depts = Tagged<TreeViewFull>(custom, "involve_dept");
             depts.SetStatus("03");
-            Assert.Equal(new[] { "保存成功！" }, Ui.Answering(() => Ui.Click(f, "btnSave")).Select(t => t.Split('|')[0]));
+            Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave")));
             Assert.NotEqual("", Ui.Get<string>(f, "rptID"));
             string check = null;
             Ui.Answering(() => Ui.Click(f, "btnCheck"), DialogResult.Cancel, g => check = g.Text);
             Assert.Equal("报告审核", check);
 
             string xls = Path.Combine(Ui.Dir, Unique("instant") + ".xls");
-            Assert.Equal("保存成功，是否打开文件？", Ui.Answering(() => Ui.Click(f, "btnPrint"), DialogResult.No, Ui.PickFile(xls)).Single().Split('|')[0]);
+            Assert.Equal("保存成功，是否打开文件？", Ui.Box(() => Ui.Click(f, "btnPrint"), DialogResult.No, Ui.PickFile(xls)));
             HSSFWorkbook wb;
             using (FileStream fs = File.OpenRead(xls)) wb = new HSSFWorkbook(fs);
             string[] cells = Enumerable.Range(0, wb.GetSheetAt(0).LastRowNum + 1).Select(i => wb.GetSheetAt(0).GetRow(i).GetCell(wb.GetSheetAt(0).GetRow(i).LastCellNum - 1).StringCellValue).ToArray();
@@ -156,7 +156,7 @@ namespace Fenbevel.Tests
             Control custom = Ui.Get<UCCustomCols>(f, "uc").Tbpnl;
             Tagged<ComboBox>(custom, "affect_level").SelectedValue = "3";
             Tagged<CheckBox>(custom, "is_verified").Checked = true;
-            Assert.Equal(new[] { "保存成功！" }, Ui.Answering(() => Ui.Click(f, "btnSave")).Select(t => t.Split('|')[0]));
+            Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave")));
             f.Close();
 
             Form register = OpenRegister(new FrmLossCommSearch(), "52000500");
@@ -178,17 +178,17 @@ namespace Fenbevel.Tests
             f.SetParams("sumup", "add");
             f.Show();
             Assert.Equal("风险总结报告添加", f.Text);
-            Assert.Equal("请先保存该报告！", Ui.Answering(() => Ui.Click(f, "btnCheck")).Single().Split('|')[0]);
-            Assert.Equal("请填入报告名称！", Ui.Answering(() => Ui.Click(f, "btnSave")).Single().Split('|')[0]);
+            Assert.Equal("请先保存该报告！", Ui.Box(() => Ui.Click(f, "btnCheck")));
+            Assert.Equal("请填入报告名称！", Ui.Box(() => Ui.Click(f, "btnSave")));
             string title = Unique("总结");
             Ui.Get<TextBox>(f, "txtReportTitle").Text = title;
             Ui.Get<TextBox>(f, "txtGroupID").Text = "一";
-            Assert.Equal("组号为数字！", Ui.Answering(() => Ui.Click(f, "btnSave")).Single().Split('|')[0]);
+            Assert.Equal("组号为数字！", Ui.Box(() => Ui.Click(f, "btnSave")));
             Ui.Get<TextBox>(f, "txtGroupID").Text = "7";
             Control custom = Ui.Get<UCCustomCols>(f, "uc").Tbpnl;
             Tagged<TextBox>(custom, "owner").Text = "李四";
             Tagged<RadioButtonGroup>(custom, "is_closed").Value = "1";
-            Assert.Equal("保存成功！", Ui.Answering(() => Ui.Click(f, "btnSave")).Single().Split('|')[0]);
+            Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave")));
             f.Close();
 
             Form register = OpenRegister(new FrmLossCommSearch(), "52000700");
@@ -216,7 +216,7 @@ namespace Fenbevel.Tests
             Ui.Get<ComboBox>(f, "cmbCheckStatus").SelectedValue = "1";
             string memo = Unique("意见");
             Ui.Get<TextBox>(f, "txtMemo").Text = memo;
-            Assert.Equal("保存成功！", Ui.Answering(() => Ui.Click(f, "btnSave")).Single().Split('|')[0]);
+            Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave")));
 
             DataGridView dgv = Ui.Get<DataGridView>(f, "dgvCheckMemo");
             DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["memo"].Value == memo);

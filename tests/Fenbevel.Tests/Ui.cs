@@ -90,6 +90,14 @@ namespace Fenbevel.Tests
         }
 
         /// <summary>
+        /// The text of the one message box that action shows.
+        /// </summary>
+        public static string Box(Action action, DialogResult answer = DialogResult.OK, Action<Form> onDialog = null)
+        {
+            return Answering(action, answer, onDialog).Single().Split('|')[0];
+        }
+
+        /// <summary>
         /// Runs action; every modal form it opens is handed to onDialog (a message box to its text)
         /// and then closed with answer. Returns the texts of the message boxes.
         /// </summary>
