@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Diagnostics;
@@ -54,11 +53,9 @@ namespace Fenbevel.Client
     public static class StatusMessage
     {
         public static ToolStripItem Label;
-        private static readonly Dictionary<int, string> messages = new Dictionary<int, string>();
 
         public static void ShowStaticMessage(int key, string message)
         {
-            messages[key] = message;
             if (Label != null) Label.Text = message;
         }
 
