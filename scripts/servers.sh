@@ -30,7 +30,7 @@ if ! mariadb-admin --socket="$sock" ping >/dev/null 2>&1; then
     fresh=1
   fi
   mariadbd --user=root --datadir="$data/db" --socket="$sock" --port=$db_port --bind-address=127.0.0.1 \
-    --pid-file="$data/mariadb.pid" --sql-mode=ORACLE --character-set-server=utf8mb4 --skip-log-bin >"$data/mariadb.log" 2>&1 &
+    --pid-file="$data/mariadb.pid" --sql-mode=ORACLE,EMPTY_STRING_IS_NULL --character-set-server=utf8mb4 --skip-log-bin >"$data/mariadb.log" 2>&1 &
   for i in $(seq 60); do mariadb-admin --socket="$sock" ping >/dev/null 2>&1 && break; sleep 1; done
   if [ $fresh = 1 ]; then
     sql="mariadb --socket=$sock -uroot --default-character-set=utf8mb4"

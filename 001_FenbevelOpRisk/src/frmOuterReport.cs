@@ -232,6 +232,7 @@ namespace Fenbevel.OpRisk
             {
                 // The old binding is cleared before the filtered view is rebound.
                 this.cmbType2.DataSource = null;
+                idxType2 = -1;
                 // The child list keeps only codes that start with the parent code.
                 ods.TbType2.DefaultView.RowFilter = "value like '" + cmbType1.SelectedValue.ToString() + "%'";
                 WSDataDictionary.ListDataBind(ods.TbType2.DefaultView, cmbType2);

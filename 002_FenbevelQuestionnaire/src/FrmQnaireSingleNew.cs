@@ -244,12 +244,15 @@ namespace Fenbevel.Questionnaire
                 }
             }
 
-            // Result is evaluated as the argument to SaveAnswers, so every question is checked
-            // before anything is saved; an unanswered one throws here and ends in the catch below.
+            // Every question is checked before anything is saved; an unanswered one throws here
+            // and nothing is saved or deleted.
+            string[] result;
+            try { result = Result; }
+            catch (Exception error) { ClientInfo.ShowInfo(error.Message); return; }
             try
             {
                 // 保存问卷
-                qnaire.SaveAnswers(Result);
+                qnaire.SaveAnswers(result);
                 
                 // 保存客户信息
                 qnaire.SaveCustomerInfo(txtCustNo.Text.Trim(), txtClientName.Text.Trim(), ucRadioGroup1.Value);
@@ -264,8 +267,7 @@ namespace Fenbevel.Questionnaire
             }
             catch (Exception error)
             {
-                // Runs for every failure, including a check failure from Result when nothing has
-                // been saved yet.
+                // Runs for a failure while saving; the new number's partial data is removed.
                 qnaire.DeleteCustomerInfo();
                 ClientInfo.ShowInfo(error.Message);
             }

@@ -74,7 +74,7 @@ namespace Fenbevel.Questionnaire
             dt.Columns.Add("HeaderCount");
             dt.Rows.Add(new object[] { labelTotal.Text, -1 });
             tableArray.Add(dt);
-            for (int i = 0; i < questionGroups.Length; i++)
+            for (int i = 0; i < questionGroups.Length - 1; i++)
             {
                 for (int j = 0; j < questionGroups[i].Questions.Count; j++)
                 {

@@ -128,7 +128,8 @@ namespace KsServer
         [WebMethod]
         public DataSet OpGetDeptList()
         {
-            return Db.Set(Db.Query("tb_dept", "select dept_code, dept_name, dept_name text, dept_level from tb_dept order by dept_code"));
+            // A department outside the tree has no level (NULL, as '' is stored); the client reads it as ''.
+            return Db.Set(Db.Query("tb_dept", "select dept_code, dept_name, dept_name text, coalesce(dept_level, space(0)) dept_level from tb_dept order by dept_code"));
         }
 
         [WebMethod]
@@ -179,7 +180,7 @@ namespace KsServer
             return Db.Set(Db.Query("tb_check_memo", "select m.memo_id, m.user_code, m.check_user, u.user_name check_user_name, m.check_status, " +
                 "(select max(s.text) from tb_check_status s where s.value = m.check_status and s.busi_type = m.busi_type) status_text, m.memo, m.check_date, " +
                 "(select count(*) from tb_file f where f.busi_type = @fileType and f.busi_id = m.memo_id) file_counts " +
-                "from tb_check_memo m left join tb_user u on u.user_code = m.check_user where m.rpt_type = @type and m.report_id = @id order by m.memo_id",
+                "from tb_check_memo m left join tb_user u on u.user_code = m.check_user where m.rpt_type = @type and m.report_id = @id order by cast(m.memo_id as decimal(20))",
                 "@fileType", fileType, "@type", rptType, "@id", rptID));
         }
 

@@ -32,7 +32,7 @@ namespace Fenbevel.Tests
         }
 
         [Fact]
-        public void UploadIsRefusedUntilSavedThenListsOpensAndDeletesOwnFilesOnly()
+        public void UploadIsRefusedUntilSavedThenListsByBareNameOpensAndDeletesOwnFilesOnly()
         {
             Form host;
             FileManage fm = NewFileManage(out host);
@@ -49,9 +49,17 @@ namespace Fenbevel.Tests
             DataTable files = (DataTable)dgv.DataSource;
             Assert.Equal(2, files.Rows.Count);
             Assert.Equal(new[] { ClientInfo.user_code, "zhangs" }, files.Rows.Cast<DataRow>().Select(r => r["upload_user"].ToString()));
+            Assert.All(files.Rows.Cast<DataRow>(), r => Assert.Equal(Path.GetFileName(path), r["file_name"]));
 
-            string local = (string)Ui.Call(fm, "DownloadFile", files.Rows[0]["file_id"].ToString(), Path.GetFileName(path), "", false);
-            for (int i = 0; i < 50 && Ui.Get<System.ComponentModel.BackgroundWorker>(fm, "backgroundWorkerDownload").IsBusy; i++) Ui.Pump(1);
+            string local = Path.Combine(Path.GetTempPath(), Path.GetFileName(path));
+            File.Delete(local);
+            dgv.CurrentCell = dgv.Rows[0].Cells["file_name"];
+            Assert.Empty(Ui.Answering(() =>
+            {
+                Ui.Call(dgv, "OnCellContentClick", new DataGridViewCellEventArgs(dgv.Columns["file_name"].Index, 0));
+                for (int i = 0; i < 50 && Ui.Get<System.ComponentModel.BackgroundWorker>(fm, "backgroundWorkerDownload").IsBusy; i++) Ui.Pump(1);
+                Ui.Pump();
+            }));
             Assert.Equal(new byte[] { 1, 2, 3, 250 }, File.ReadAllBytes(local));
 
             dgv.CurrentCell = dgv.Rows[1].Cells["file_name"];

@@ -47,7 +47,7 @@ namespace Fenbevel.Tests
             Questions(f).ForEach(q => Choose(q, 0));
             Ui.Get<CheckBox>(f, "cbxAnonymous").Checked = anonymous;
             Ui.Get<TextBox>(f, "txtCustNo").Text = custNo;
-            Ui.Get<TextBox>(f, "txtClientName").Text = "王小明";
+            Ui.Get<TextBox>(f, "txtClientName").Text = anonymous ? "" : "王小明";
             Ui.Get<UCRadioGroup>(f, "ucRadioGroup1").Value = "1";
             Assert.Empty(Ui.Answering(() => Ui.Click(f, "btnSave")));
             FrmAdvice advice = Application.OpenForms.OfType<FrmAdvice>().Last();
@@ -203,11 +203,14 @@ namespace Fenbevel.Tests
             Assert.Equal(tm.TableAdvice.Select("lower_limit <= " + score + " and upper_limit >= " + score)[0]["advice_name"], customer["advice_name"]);
 
             int anonymous = SaveQuestionnaire("", true);
-            Assert.Equal("", new QnaireQuery(tm).GetCustomerInfo(anonymous)["cust_no"]);
+            FrmAdvice advice = new FrmAdvice();
+            advice.SetParams(anonymous.ToString());
+            Assert.Equal("客户：匿名", Ui.Get<Advice>(advice, "advice").TableAdviceResult[0].Rows[0][0]);
+            advice.Close();
         }
 
         [Fact]
-        public void SavedQuestionnaireOpensWithItsAnswersAndItsAdviceExportsToWord()
+        public void SavedQuestionnaireOpensWithItsAnswersKeepsThemWhenAnEditIsRefusedAndItsAdviceExportsToWord()
         {
             string custNo = Unique("E");
             int no = SaveQuestionnaire(custNo, false);
@@ -217,6 +220,11 @@ namespace Fenbevel.Tests
             Assert.Equal(custNo, Ui.Get<TextBox>(f, "txtCustNo").Text);
             Assert.True(Ui.Get<TextBox>(f, "txtCustNo").ReadOnly);
             Assert.All(Questions(f), q => Assert.EndsWith(" 1,", q.Result));
+            f.Show();
+            Choose(Questions(f)[0], 0);
+            Assert.Equal("请确认第1题是否已填写！", Ui.Box(() => Ui.Click(f, "btnSave")));
+            Assert.True(qnaire.CheckExist(custNo));
+            Assert.Equal(Questions(f).Count, new Qnaire(no).TableAnswers.Rows.Count);
             f.Close();
 
             FrmAdvice advice = new FrmAdvice();
@@ -254,6 +262,8 @@ namespace Fenbevel.Tests
             string doc = Path.Combine(Ui.Dir, Unique("统计") + ".doc");
             Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave"), DialogResult.OK, Ui.PickFile(doc)));
             Assert.Contains(string.Concat("总计有".Select(c => @"\u" + (short)c + "?")), File.ReadAllText(doc));
+            string heading = string.Concat("测评建议分布".Select(c => @"\u" + (short)c + "?"));
+            Assert.Single(File.ReadAllText(doc).Split(new[] { heading }, StringSplitOptions.None).Skip(1));
             f.Close();
         }
 

@@ -19,13 +19,15 @@ namespace Fenbevel.Tests
         }
 
         [Fact]
-        public void LossShareShowsPercentAndColoursEachShareByItsAlarmRange()
+        public void LossShareOfOneCorpSumsToWholeShowsPercentAndColoursEachShareByItsAlarmRange()
         {
             Form frm = ReportTests.OpenRegister(new FrmLossCommSearch(), "52000910");
             InterFaceFunc iff = ReportTests.Func(frm);
             Assert.Equal("p", iff.datagrid.Columns["share"].DefaultCellStyle.Format);
             Assert.Equal("", iff.datagrid.Columns["cnt"].DefaultCellStyle.Format);
+            ReportTests.Search(frm, "i_corp", "某商业银行");
             Assert.NotEmpty(iff.datagrid.Rows);
+            Assert.Equal(1.0, iff.datagrid.Rows.Cast<DataGridViewRow>().Sum(r => System.Convert.ToDouble(r.Cells["share"].Value)), 4);
             foreach (DataGridViewRow row in iff.datagrid.Rows)
             {
                 double share = System.Convert.ToDouble(row.Cells["share"].Value);

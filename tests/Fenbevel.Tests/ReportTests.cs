@@ -144,8 +144,11 @@ namespace Fenbevel.Tests
             ComboBox type1 = Ui.Get<ComboBox>(f, "cmbType1"), type2 = Ui.Get<ComboBox>(f, "cmbType2"), type3 = Ui.Get<ComboBox>(f, "cmbType3");
             type1.SelectedValue = "2";
             Assert.Equal(new[] { "21", "22" }, type2.Items.Cast<DataRowView>().Select(r => r["value"].ToString()));
-            type2.SelectedValue = "22";
-            Assert.Equal(new[] { "221" }, type3.Items.Cast<DataRowView>().Select(r => r["value"].ToString()));
+            type1.SelectedValue = "1";
+            Assert.Equal(new[] { "11", "12" }, type2.Items.Cast<DataRowView>().Select(r => r["value"].ToString()));
+            Assert.Equal(new[] { "111", "112" }, type3.Items.Cast<DataRowView>().Select(r => r["value"].ToString()));
+            type2.SelectedValue = "12";
+            Assert.Equal(new[] { "121" }, type3.Items.Cast<DataRowView>().Select(r => r["value"].ToString()));
 
             string title = Unique("外部");
             Ui.Get<TextBox>(f, "txtTitle").Text = title;
@@ -164,7 +167,7 @@ namespace Fenbevel.Tests
             Operate(register, "修改", g =>
             {
                 Control c = Ui.Get<UCCustomCols>(g, "uc").Tbpnl;
-                Assert.Equal("221", Ui.Get<ComboBox>(g, "cmbType3").SelectedValue);
+                Assert.Equal(new object[] { "1", "12", "121" }, new[] { "cmbType1", "cmbType2", "cmbType3" }.Select(n => Ui.Get<ComboBox>(g, n).SelectedValue));
                 Assert.Equal("3", Tagged<ComboBox>(c, "affect_level").SelectedValue);
                 Assert.True(Tagged<CheckBox>(c, "is_verified").Checked);
             });

@@ -69,7 +69,9 @@ namespace Fenbevel.Client
     {
         public static void StarFile(string path)
         {
-            Process.Start(path);
+            // Off Windows the desktop's opener is handed the file.
+            if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + path + "\"");
+            else Process.Start(path);
         }
     }
 

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
-using System.Linq;
 using System.Net.NetworkInformation;
-using System.Security.Cryptography;
-using System.Text;
 using MySqlConnector;
 
 namespace Fenbevel.Data
@@ -115,32 +112,6 @@ namespace Fenbevel.Data
         public QnaireVersion Version
         {
             get { return version; }
-        }
-    }
-
-    /// <summary>
-    /// 对称解密（AES），密钥来自设置 RegSecret；项目不附带该密钥
-    /// </summary>
-    public class SymmetricEncode
-    {
-        public string Decrypt(string cipherText)
-        {
-            string secret = ConfigurationManager.AppSettings["RegSecret"];
-            if (string.IsNullOrEmpty(secret))
-                throw new CryptographicException("未配置密钥！");
-            using (Aes aes = Aes.Create())
-            using (SHA256 sha = SHA256.Create())
-            {
-                byte[] key = sha.ComputeHash(Encoding.UTF8.GetBytes(secret));
-                byte[] data = Convert.FromBase64String(cipherText);
-                aes.Key = key;
-                aes.IV = data.Take(16).ToArray();
-                using (ICryptoTransform dec = aes.CreateDecryptor())
-                {
-                    byte[] plain = dec.TransformFinalBlock(data, 16, data.Length - 16);
-                    return Encoding.UTF8.GetString(plain);
-                }
-            }
         }
     }
 

@@ -78,7 +78,7 @@ namespace Fenbevel.OpRisk.Controls
                     string[] fileNameArray = openFileDialogPick.FileNames;
                     string[] fileArray = new string[fileNameArray.Length];
                     for (int i = 0; i < fileNameArray.Length; i++)
-                        fileArray[i] = fileNameArray[i].Substring(fileNameArray[i].LastIndexOf(@"\") + 1);
+                        fileArray[i] = Path.GetFileName(fileNameArray[i]);
                     // The two arrays are parallel: the local path and the stored name share an
                     // index.
                     backgroundWorkerUpload.RunWorkerAsync(new object[2] { fileNameArray, fileArray });

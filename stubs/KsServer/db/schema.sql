@@ -3,7 +3,7 @@ create database if not exists ksdomain character set utf8mb4;
 use ksdomain;
 
 create table tb_dictionary (dic_code varchar(10), value varchar(20), text varchar(100), ordinal int);
-create table tb_dept (dept_code varchar(10) primary key, dept_name varchar(100), dept_level varchar(20) not null default '');
+create table tb_dept (dept_code varchar(10) primary key, dept_name varchar(100), dept_level varchar(20));
 create table tb_user (user_code varchar(20) primary key, user_name varchar(50), dept_code varchar(10));
 create table tb_user_dept (user_code varchar(20), dept_code varchar(10));
 create table tb_busi_type (dept_code varchar(10), value varchar(8), text varchar(100));
