@@ -75,7 +75,7 @@ namespace Fenbevel.Questionnaire
             DataGridViewCellStyle headerStyle = new DataGridViewCellStyle();
             DataGridViewCellStyle cellStyle = new DataGridViewCellStyle();
             DataGridViewCellStyle rowHeaderStyle = new DataGridViewCellStyle();
-            this.dgvAdvice = new DataGridView();
+            this.dgvAdvice = new AdviceGridView();
             this.advice_no = new DataGridViewTextBoxColumn();
             this.advice_name = new DataGridViewTextBoxColumn();
             this.lower_limit = new DataGridViewTextBoxColumn();
@@ -147,6 +147,7 @@ namespace Fenbevel.Questionnaire
             this.dgvAdvice.VirtualMode = true;
             this.dgvAdvice.CellValidating += new DataGridViewCellValidatingEventHandler(this.dgvAdvice_CellValidating);
             this.dgvAdvice.RowValidated += new DataGridViewCellEventHandler(this.dgvAdvice_RowValidated);
+            this.dgvAdvice.DataError += new DataGridViewDataErrorEventHandler(this.dgvAdvice_DataError);
             //
             // advice_no
             //
@@ -500,6 +501,16 @@ namespace Fenbevel.Questionnaire
                 e.Cancel = true;
             }
             
+        }
+
+        /// <summary>
+        /// 输入无法转换为列的类型（Mono 在 CellValidating 之前转换）
+        /// </summary>
+        /// <param name="sender">事件发起者</param>
+        /// <param name="e">参数</param>
+        private void dgvAdvice_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            ClientInfo.ShowInfo("请输入数值！");
         }
 
      } //Class_end

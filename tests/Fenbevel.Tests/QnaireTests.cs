@@ -139,34 +139,54 @@ namespace Fenbevel.Tests
             f.Close();
         }
 
+        /// <summary>
+        /// Types text into the grid's current cell and presses key, as the grid processes it.
+        /// </summary>
+        static void Type(DataGridView dgv, string text, Keys key)
+        {
+            if (!dgv.IsCurrentCellInEditMode) dgv.BeginEdit(true);
+            dgv.EditingControl.Text = text;
+            dgv.NotifyCurrentCellDirty(true);
+            Ui.Call(dgv, "ProcessDialogKey", key);
+        }
+
         [Fact]
-        public void AdviceRangesRefuseNonNumbersAreNumberedSavedAndDeleted()
+        public void AdviceRangesTypedIntoTheGridRefuseNonNumbersAreNumberedChangedDeletedAndSaved()
         {
             FrmQnaireAdvice f = new FrmQnaireAdvice();
             f.SetParams("QA");
             f.Show();
             Ui.Get<ComboBox>(f, "cmbTemplateNo").SelectedValue = 1;
             DataGridView dgv = Ui.Get<DataGridView>(f, "dgvAdvice");
-            DataTable advice = (DataTable)dgv.DataSource;
-            int lower = dgv.Columns["lower_limit"].Index;
-            DataGridViewCellValidatingEventArgs bad = (DataGridViewCellValidatingEventArgs)Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs),
-                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public, null, new object[] { lower, 0, "abc" }, null);
-            Assert.Equal("请输入数值！", Ui.Box(() => Ui.Call(f, "dgvAdvice_CellValidating", dgv, bad)));
-            Assert.True(bad.Cancel);
-
-            advice.Rows.Add(1, DBNull.Value, "激进型", 101, 200, "可投资高风险产品。");
-            Ui.Call(f, "dgvAdvice_RowValidated", dgv, new DataGridViewCellEventArgs(0, 0));
-            Assert.Equal(3L, advice.Rows[3]["advice_no"]);
-            Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave")));
-            Template tm = new Template(1);
-            Assert.Equal("激进型", tm.TableAdvice.Select("advice_no = 3")[0]["advice_name"]);
-
-            dgv.Rows[3].Selected = true;
+            string first = Unique("激进"), second = Unique("进取"), changed = Unique("建议");
+            dgv.Focus();
+            dgv.CurrentCell = dgv.Rows[dgv.NewRowIndex].Cells["advice_name"];
+            Type(dgv, first, Keys.Tab);
+            Assert.Equal("请输入数值！", Ui.Box(() => Type(dgv, "abc", Keys.Tab)));
+            Assert.Equal("lower_limit", dgv.CurrentCell.OwningColumn.Name);
+            Type(dgv, "101", Keys.Tab);
+            Type(dgv, "102", Keys.Tab);
+            Type(dgv, "可投资高风险产品。", Keys.Tab);
+            Type(dgv, second, Keys.Tab);
+            Type(dgv, "103", Keys.Tab);
+            Type(dgv, "110", Keys.Tab);
+            Type(dgv, "可投资高风险产品。", Keys.Enter);
+            long kept = (long)dgv.Rows[0].Cells["advice_no"].Value;
+            dgv.CurrentCell = dgv.Rows[0].Cells["advice_content"];
+            Type(dgv, changed, Keys.Enter);
+            DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["advice_name"].Value == first);
+            dgv.CurrentCell = row.Cells["advice_name"];
+            row.Selected = true;
             Ui.Click(f, "btnDelete");
             Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave")));
-            tm.TemplateNo = 1;
-            Assert.Equal(3, tm.TableAdvice.Rows.Count);
             f.Close();
+
+            DataRow[] saved = new Template(1).TableAdvice.Rows.Cast<DataRow>().ToArray();
+            Assert.DoesNotContain(saved, r => (string)r["advice_name"] == first);
+            DataRow added = saved.Single(r => (string)r["advice_name"] == second);
+            Assert.Equal(new object[] { 103L, 110L }, new[] { added["lower_limit"], added["upper_limit"] });
+            Assert.Equal(saved.Max(r => (long)r["advice_no"]), added["advice_no"]);
+            Assert.Equal(changed, saved.Single(r => (long)r["advice_no"] == kept)["advice_content"]);
         }
 
         [Fact]
