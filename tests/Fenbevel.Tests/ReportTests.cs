@@ -144,9 +144,11 @@ namespace Fenbevel.Tests
             ComboBox type1 = Ui.Get<ComboBox>(f, "cmbType1"), type2 = Ui.Get<ComboBox>(f, "cmbType2"), type3 = Ui.Get<ComboBox>(f, "cmbType3");
             type1.SelectedValue = "2";
             Assert.Equal(new[] { "21", "22" }, type2.Items.Cast<DataRowView>().Select(r => r["value"].ToString()));
+            Assert.Equal(new[] { "211" }, type3.Items.Cast<DataRowView>().Select(r => r["value"].ToString()));
+            type2.SelectedValue = "22";
+            Assert.Equal(new[] { "221" }, type3.Items.Cast<DataRowView>().Select(r => r["value"].ToString()));
             type1.SelectedValue = "1";
             Assert.Equal(new[] { "11", "12" }, type2.Items.Cast<DataRowView>().Select(r => r["value"].ToString()));
-            Assert.Equal(new[] { "111", "112" }, type3.Items.Cast<DataRowView>().Select(r => r["value"].ToString()));
             type2.SelectedValue = "12";
             Assert.Equal(new[] { "121" }, type3.Items.Cast<DataRowView>().Select(r => r["value"].ToString()));
 
