@@ -7,7 +7,7 @@ namespace Fenbevel.Questionnaire
     /// <summary>
     /// 风险建议表格：在 Mono 上补齐绑定表格的新行处理（Windows 上不改变任何行为）。
     /// Mono 在当前单元格所在的新行上移除新行、提交首个单元格后跳到下一新行、提交新项时再加一行，
-    /// 且离开行时既不提交也不引发 RowValidated。
+    /// 离开行时既不提交也不引发 RowValidated，删除最后一项后光标仍留在已移除的行上。
     /// </summary>
     public class AdviceGridView : DataGridView
     {
@@ -44,6 +44,12 @@ namespace Fenbevel.Questionnaire
             {
                 endingNewRow = false;
                 if (rowIndex == NewRowIndex) return false;
+            }
+            // 删除最后一项时 Mono 把光标移到新行并新建一项：光标改到上一行
+            if (rowIndex == NewRowIndex && DataSource != null && rowIndex > BindingContext[DataSource, DataMember].Count)
+            {
+                base.SetCurrentCellAddressCore(rowIndex < 2 ? -1 : columnIndex, rowIndex - 2, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+                return false;
             }
             int outer = target;
             target = rowIndex;

@@ -179,7 +179,6 @@ namespace Fenbevel.Tests
             row.Selected = true;
             Ui.Click(f, "btnDelete");
             Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave")));
-            f.Close();
 
             DataRow[] saved = new Template(1).TableAdvice.Rows.Cast<DataRow>().ToArray();
             Assert.DoesNotContain(saved, r => (string)r["advice_name"] == first);
@@ -187,6 +186,16 @@ namespace Fenbevel.Tests
             Assert.Equal(new object[] { 103L, 110L }, new[] { added["lower_limit"], added["upper_limit"] });
             Assert.Equal(saved.Max(r => (long)r["advice_no"]), added["advice_no"]);
             Assert.Equal(changed, saved.Single(r => (long)r["advice_no"] == kept)["advice_content"]);
+
+            // The saved last range is deleted while it holds the current cell, then the user goes on to 保存.
+            row = dgv.Rows[dgv.NewRowIndex - 1];
+            dgv.CurrentCell = row.Cells["lower_limit"];
+            row.Selected = true;
+            Ui.Click(f, "btnDelete");
+            Ui.Get<Button>(f, "btnSave").Focus();
+            Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave")));
+            f.Close();
+            Assert.DoesNotContain(new Template(1).TableAdvice.Rows.Cast<DataRow>(), r => (string)r["advice_name"] == second);
         }
 
         [Fact]
