@@ -46,7 +46,7 @@ namespace Fenbevel.Questionnaire
                 if (rowIndex == NewRowIndex) return false;
             }
             // 删除最后一项时 Mono 把光标移到新行并新建一项：光标改到上一行
-            if (rowIndex == NewRowIndex && DataSource != null && rowIndex > BindingContext[DataSource, DataMember].Count)
+            if (rowIndex == NewRowIndex && RowBeyondList)
             {
                 base.SetCurrentCellAddressCore(rowIndex < 2 ? -1 : columnIndex, rowIndex - 2, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
                 return false;
@@ -89,8 +89,15 @@ namespace Fenbevel.Questionnaire
         /// </summary>
         private void RemoveSecondRow()
         {
-            if (DataSource != null && Rows.Count - 1 > BindingContext[DataSource, DataMember].Count)
-                Rows.RemoveAt(Rows.Count - 2);
+            if (RowBeyondList) Rows.RemoveAt(Rows.Count - 2);
+        }
+
+        /// <summary>
+        /// 表格的数据行多于绑定的列表（Mono 多加的一行，或正在移除的一行）
+        /// </summary>
+        private bool RowBeyondList
+        {
+            get { return DataSource != null && Rows.Count - 1 > BindingContext[DataSource, DataMember].Count; }
         }
     }
 }
