@@ -1068,10 +1068,10 @@ namespace Fenbevel.OpRisk
             // covered by the loop below as well as by the uc.Tbpnl call.
             if (uc.RowCounts > 0)  this.tabReport.TabPages.Add(pagCustomCols);
             
-            if(opType != "add")
+            if(this.opType != "add")
             {
                 openMode = "修改";
-                if (opType == "view")
+                if (this.opType == "view")
                 {
                     openMode = "查看";
 
@@ -1349,6 +1349,7 @@ namespace Fenbevel.OpRisk
                 FrmReportCheck FrmCheck = new FrmReportCheck();
                 FrmCheck.SetParams(rptType, rptID, checkStatus, false);
                 FrmCheck.ShowDialog();
+                FrmCheck.Dispose();
             }
         }
 
@@ -1385,6 +1386,7 @@ namespace Fenbevel.OpRisk
             FrmCheck.SetParams(rptType, rptID, checkStatus, false);
             FrmCheck.SetParams("view");
             FrmCheck.ShowDialog();
+            FrmCheck.Dispose();
         }
     }
 }

@@ -231,10 +231,10 @@ namespace Fenbevel.OpRisk
                     for (int row = 0; row < iff.datagrid.Rows.Count; row++)
                     {
                         char splitchar = '、';
-                        // Inserts '@' before each "digit + 、 , or ：" marker, so "1、A2、B" splits
+                        // Inserts '@' before each "number + 、 , or ：" marker, so "1、A2、B" splits
                         // into "1、A" and "2、B". Each piece keeps its own number prefix, and the
                         // pieces are in the order they appear in the text.
-                        string input = Regex.Replace(iff.datagrid["required", row].Value.ToString().Trim(), @"(?<num>\d[、,：])", @"@${num}");
+                        string input = Regex.Replace(iff.datagrid["required", row].Value.ToString().Trim(), @"(?<num>\d+[、,：])", @"@${num}");
                         string[] arrRequired = input.Split(new[] { '@' }, StringSplitOptions.RemoveEmptyEntries);
 
                         string strLimit = iff.datagrid["limitation", row].Value.ToString();
@@ -245,10 +245,9 @@ namespace Fenbevel.OpRisk
                         {
                             int num = 0;
                             // A limitation item n picks the n-th piece of required. Items that are
-                            // not numbers, and numbers larger than the piece count, are dropped.
-                            // An item of 0 or below passes this check, so it needs the guard kept
-                            // in mind if this test is changed.
-                            if (int.TryParse(arrLimit[j], out num) && arrRequired.Length >= num)
+                            // not numbers, numbers below 1 and numbers larger than the piece count
+                            // are dropped.
+                            if (int.TryParse(arrLimit[j], out num) && num > 0 && arrRequired.Length >= num)
                                 strLimit += arrRequired[num - 1];
                         }
 

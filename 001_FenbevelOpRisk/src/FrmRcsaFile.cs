@@ -466,6 +466,7 @@ namespace Fenbevel.OpRisk
             FrmReportCheck frmReportCheck = new FrmReportCheck();
             frmReportCheck.SetParams(rptType, rptID, checkStatus,false);
             frmReportCheck.ShowDialog();
+            frmReportCheck.Dispose();
         }
 
         private void btnClose_Click(object sender, System.EventArgs e)
@@ -480,6 +481,7 @@ namespace Fenbevel.OpRisk
             frmReportCheck.SetParams(rptType, rptID, checkStatus, false);
             frmReportCheck.SetParams("view");
             frmReportCheck.ShowDialog();
+            frmReportCheck.Dispose();
         }
     }
 }

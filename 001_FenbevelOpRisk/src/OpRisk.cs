@@ -85,17 +85,17 @@ namespace Fenbevel.OpRisk {
                     dtp.Enabled = flag;
                 } else if (ctl is CheckBox) {
                     CheckBox cb = (CheckBox)ctl;
-                    cb.Enabled = false;
+                    cb.Enabled = flag;
                 } else if (ctl is RadioButtonGroup) {
                     RadioButtonGroup rbg = (RadioButtonGroup)ctl;
-                    rbg.Enabled = false;
+                    rbg.Enabled = flag;
                 } else if (ctl is TreeViewFull) {
                     TreeViewFull tvv = (TreeViewFull)ctl;
                     // Disables only the inner tree. Its pop-up button still opens, without OK.
-                    tvv.Enabled = false;
+                    tvv.Enabled = flag;
                 } else if (ctl is FileManage) {
                     FileManage fm = (FileManage)ctl;
-                    fm.ViewOnly = true;
+                    fm.ViewOnly = !flag;
                 }
             }
         }

@@ -47,7 +47,7 @@ namespace Fenbevel.OpRisk
 
         public void SetParams(string opType)
         {
-            // The lowered copy is kept for save. The checks below test the argument as given.
+            // The lowered copy is kept for save and for the checks below.
             this.opType = opType.ToLower();
             string figTitle = "添加";
             cc = new CustomCols();
@@ -57,9 +57,9 @@ namespace Fenbevel.OpRisk
             // type.
             if (uc.RowCounts > 0) this.tabReport.TabPages.Add(pagCustomCols);
 
-            if (opType == "add") { AddSumControlEvent(); }//add
+            if (this.opType == "add") { AddSumControlEvent(); }//add
             else { figTitle = "修改"; }//modify
-            if (opType == "view") 
+            if (this.opType == "view") 
             { 
                 figTitle = "查看";
                 // View mode makes every container read-only and swaps save and review for review
@@ -103,6 +103,7 @@ namespace Fenbevel.OpRisk
             FrmReportCheck frmCheck = new FrmReportCheck();
             frmCheck.SetParams(rptType, rptID, checkStatus, false);
             frmCheck.ShowDialog();
+            frmCheck.Dispose();
         }
 
         private void AddSumControlEvent()
@@ -124,8 +125,8 @@ namespace Fenbevel.OpRisk
             {
                 if (tbx.Tag.ToString() == sumName[i])
                 {
-                    // Blank text counts as valid and clears the error flag.
-                    if (strSum.Length == 0 || Double.TryParse(strSum, out this.sumValue[i, 0]))
+                    // Blank text counts as 0, which is valid and clears the error flag.
+                    if (Double.TryParse(strSum, out this.sumValue[i, 0]) || strSum.Length == 0)
                     {
                         this.sumValue[i, 1] = 0;
                         this.errProNumber.SetError(tbx, null);
@@ -179,10 +180,10 @@ namespace Fenbevel.OpRisk
             info[3] = dtpBeginDate.Checked ? ClientInfo.DateFormat(dtpBeginDate.Value) : "";
             info[4] = dtpFindDate.Checked ? ClientInfo.DateFormat(dtpFindDate.Value) : "";
             info[5] = dtpEndDate.Checked ? ClientInfo.DateFormat(dtpEndDate.Value) : "";
-            info[6] = cmbCauseType.SelectedValue.ToString();
-            info[7] = cmbType1.SelectedValue.ToString();
-            info[8] = cmbType2.SelectedValue.ToString();
-            info[9] = cmbType3.SelectedValue.ToString();
+            info[6] = Convert.ToString(cmbCauseType.SelectedValue);
+            info[7] = Convert.ToString(cmbType1.SelectedValue);
+            info[8] = Convert.ToString(cmbType2.SelectedValue);
+            info[9] = Convert.ToString(cmbType3.SelectedValue);
             info[10] = txtDetailDesc.Text.Trim();
             info[11] = txtCauseDesc.Text.Trim();
             info[12] = rbnIsCreditRisk.Value;
@@ -281,6 +282,7 @@ namespace Fenbevel.OpRisk
             frmCheck.SetParams(rptType, rptID, checkStatus, false);
             frmCheck.SetParams("view");
             frmCheck.ShowDialog();
+            frmCheck.Dispose();
         }
         
     }

@@ -24,13 +24,15 @@ namespace Fenbevel.Questionnaire
         }
 
         /// <summary>
-        /// The button carries DialogResult.OK, so the dialog closes even on a blank name.
-        /// ResultName then stays null unless an earlier submit set it.
+        /// The dialog closes with OK only on a name; a blank name keeps it open.
         /// </summary>
         private void btnSubmit_Click(object sender, EventArgs e)
         {
             if (txtName.Text.Trim().Length > 0)
+            {
                 nameString = txtName.Text.Trim();
+                this.DialogResult = DialogResult.OK;
+            }
             else
                 ClientInfo.ShowInfo("名称不能为空！");
         }

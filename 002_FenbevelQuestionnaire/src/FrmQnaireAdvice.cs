@@ -446,7 +446,8 @@ namespace Fenbevel.Questionnaire
                 {
                     DataRowView bv = (DataRowView)dgvAdvice.SelectedRows[i].DataBoundItem;
 
-                    bv.Delete();
+                    // The blank new row has no item to delete.
+                    if (bv != null) bv.Delete();
 
                 }
             }

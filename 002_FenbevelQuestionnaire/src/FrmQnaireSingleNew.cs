@@ -334,8 +334,9 @@ namespace Fenbevel.Questionnaire
         private void cbxAnonymous_CheckedChanged(object sender, EventArgs e)
         {
             // Both fields are cleared on every toggle. An anonymous save therefore passes empty
-            // strings, and unticking starts from blank fields.
-            txtCustNo.Text = "";
+            // strings, and unticking starts from blank fields. An edited questionnaire keeps its
+            // stored, read-only customer number.
+            if (!txtCustNo.ReadOnly) txtCustNo.Text = "";
             txtClientName.Text = "";
             txtCustNo.Enabled = !cbxAnonymous.Checked;
             txtClientName.Enabled = !cbxAnonymous.Checked;

@@ -314,9 +314,12 @@ namespace Fenbevel.Questionnaire
             {
                 try
                 {
-                    // Deletes the template currently held in tm, then rebinds the list.
+                    // Deletes the template currently held in tm, then rebinds the list. The reset
+                    // makes the rebind load the template it selects; an empty list clears the groups.
                     tm.DeleteTemplate();
+                    idxCmbTemplateNo = -1;
                     WSDataDictionary.ListDataBind(tm.ViewVersionFilted, cmbTemplateNo);
+                    if (cmbTemplateNo.SelectedIndex == -1) ClearPanelMain();
 
                     ClientInfo.ShowInfo("删除成功！");
                 }

@@ -163,7 +163,7 @@ namespace Fenbevel.Questionnaire
         /// </summary>
         public void DeleteCustomerInfo()
         {
-            string sql = "delete from " + VersionInfo.TablePrefix + "tb_customer_info where qnaire_no = " + qnaireNo;
+            string sql = "delete from " + VersionInfo.TablePrefix + "tb_customer_info where template_no = " + tm.TemplateNo + " and qnaire_no = " + qnaireNo;
             dbc.SetCommand(sql);
             dbc.ExecuteUpdate();
             sql = "delete from " + VersionInfo.TablePrefix + "tb_answers where template_no = " + tm.TemplateNo + " and qnaire_no = " + QnaireNo;
@@ -184,10 +184,11 @@ namespace Fenbevel.Questionnaire
         /// <param name="tel">电话</param>
         public void SaveCustomerInfo(string branchCode, string custNo, string clientName, string openDate, string email, string sex, string tel)
         {
-            string sql = "delete from " + VersionInfo.TablePrefix + "tb_customer_info where cust_no = '" + EscapeSql(custNo.ToString()) + "' and template_no = " + tm.TemplateNo.ToString();
+            // The old answers are found through the customer rows, so they go first.
+            string sql = "delete from " + VersionInfo.TablePrefix + "tb_answers a where a.qnaire_no in (select qnaire_no from " + VersionInfo.TablePrefix + "tb_customer_info where cust_no = '" + EscapeSql(custNo.ToString()) + "' and template_no = " + tm.TemplateNo.ToString() + ")";
             dbc.SetCommand(sql);
             dbc.ExecuteUpdate();
-            sql = "delete from " + VersionInfo.TablePrefix + "tb_answers a where a.qnaire_no in (select qnaire_no from " + VersionInfo.TablePrefix + "tb_customer_info where cust_no = '" + EscapeSql(custNo.ToString()) + "')";
+            sql = "delete from " + VersionInfo.TablePrefix + "tb_customer_info where cust_no = '" + EscapeSql(custNo.ToString()) + "' and template_no = " + tm.TemplateNo.ToString();
             dbc.SetCommand(sql);
             dbc.ExecuteUpdate();
             sql = "insert into " + VersionInfo.TablePrefix + "tb_customer_info(template_no," +

@@ -39,7 +39,7 @@ namespace Fenbevel.Questionnaire
         {
             bool isOracle = dbc.GetDataBaseType() == DataBaseType.Oracle;
             string strSql = "select b.open_date,b.template_no,b.branch_code,d.branch_name,b.qnaire_no,b.cust_no,b.client_name,b.sex,b.score,b.advice_name,b.make_date,b.tel,b.email,b.client_type,b.operator " +
-                " from (select a.open_date,a.template_no,a.branch_code,a.qnaire_no,a.cust_no, "+ (isOracle ? "coalesce(a.client_name, '匿名')" : "iif([a.client_name]='', '匿名',a.client_name)") +" as client_name, "+ (isOracle ? "to_char(a.sex)" : "cstr(a.sex)") + " as sex,a.score,c.advice_name,a.make_date,a.tel,a.email,a.client_type,a.operator from " 
+                " from (select a.open_date,a.template_no,a.branch_code,a.qnaire_no,a.cust_no, "+ (isOracle ? "coalesce(a.client_name, '匿名')" : "iif(a.client_name='', '匿名',a.client_name)") +" as client_name, "+ (isOracle ? "to_char(a.sex)" : "cstr(a.sex)") + " as sex,a.score,c.advice_name,a.make_date,a.tel,a.email,a.client_type,a.operator from " 
                +VersionInfo.TablePrefix + "tb_customer_info a left join " 
                + VersionInfo.TablePrefix + "tb_advice c on a.template_no = c.template_no and (a.score between c.lower_limit and c.upper_limit)) b "+(isOracle?" left join params.tb_branch d":" left join tb_reg d ")+" on b.branch_code = d.branch_code where 1=1 " + sqlWhere;
             dbc.SetCommand(strSql);

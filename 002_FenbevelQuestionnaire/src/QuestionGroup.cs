@@ -246,6 +246,7 @@ namespace Fenbevel.Questionnaire
             {
                 tm.DeleteSubTitle(titleNo, selectedQuestion.SubTitleNo);
                 panelMain.Controls.Remove(selectedQuestion);
+                selectedQuestion.Dispose();
                 selectedQuestion = null;
                 panelMain_Resize(null,null);
             }

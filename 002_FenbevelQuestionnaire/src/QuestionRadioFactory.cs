@@ -218,18 +218,20 @@ namespace Fenbevel.Questionnaire
         {
             RadioButton radioButton = (RadioButton)sender;
             // Setting Height below raises Resize again for the same button; this return stops it
-            // being measured twice. A later resize of that button is skipped until another button
-            // resizes.
+            // being measured twice. A later resize of that button is measured again.
             if (radioButton.Equals(control)) return;
             control = radioButton;
-            Graphics g = radioButton.CreateGraphics();
-            SizeF sizeF = g.MeasureString(radioButton.Text, new Font("宋体", 10.5f, FontStyle.Regular, GraphicsUnit.Point, (byte)134));
+            SizeF sizeF;
+            using (Graphics g = radioButton.CreateGraphics())
+            using (Font font = new Font("宋体", 10.5f, FontStyle.Regular, GraphicsUnit.Point, (byte)134))
+                sizeF = g.MeasureString(radioButton.Text, font);
             int itemWidth = (int)sizeF.Width; 	//文本宽度
             // Example: text 300 px wide in a 193 px button gives 150 px per line, so 2 lines and a
             // height of 32.
             int lineLength = itemWidth / (radioButton.Width - 43) +
                 ((itemWidth % (radioButton.Width - 43)) > 0 ? 1 : 0); //行数
             radioButton.Height = lineLength * 14 + 4;       //高度 ＝ 行数*一行的高度＋4
+            control = null;
         }
     }
 }

@@ -223,8 +223,8 @@ namespace Fenbevel.Questionnaire
 		public void DeleteTemplate()
 		{
 			
-			// Customer data and answers are removed before the version and its titles, sub-titles
-			// and answer options. Advice rows for this template are not deleted here.
+			// Customer data and answers are removed before the version and its titles, sub-titles,
+			// answer options and advice rows.
 			dbc.SetCommand("delete from "+VersionInfo.TablePrefix +"tb_customer_info where template_no = "+this.templateNo);
 			dbc.ExecuteUpdate();
 			dbc.SetCommand("delete from "+VersionInfo.TablePrefix +"tb_answers where template_no = "+this.templateNo);
@@ -237,15 +237,18 @@ namespace Fenbevel.Questionnaire
 			dbc.ExecuteUpdate();
 			dbc.SetCommand("delete from "+VersionInfo.TablePrefix +"tb_answer_model where template_no = "+this.templateNo);
 			dbc.ExecuteUpdate();
+			dbc.SetCommand("delete from "+VersionInfo.TablePrefix +"tb_advice where template_no = :template_no");
+			dbc.AddParameterIn("template_no", this.templateNo, SqlDbType.Int);
+			dbc.ExecuteUpdate();
 
 			// The cached rows are deleted and accepted at once, so SaveVersion will not delete
-			// them again.
-			DataRow [] foo = tableVersion.Select("template_no = "+templateNo);
+			// them again; other pending version changes stay for SaveVersion.
+			DataRow [] foo = TableVersion.Select("template_no = "+templateNo);
 			for(int i=0;i<foo.Length;i++)
 			{
 				foo[i].Delete();
+				if (foo[i].RowState == DataRowState.Deleted) foo[i].AcceptChanges();
 			}
-			tableVersion.AcceptChanges();
 		}
 		//添加标题
 		public DataRow AddTitle(string titleName)

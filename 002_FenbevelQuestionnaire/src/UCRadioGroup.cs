@@ -39,7 +39,7 @@ namespace Fenbevel.Questionnaire
             set
             {
                 this.Visible = value;
-                if (!this.Visible)
+                if (!value)
                 {
                     rbtnFeMale.Checked = false;
                     rbtnMale.Checked = false;

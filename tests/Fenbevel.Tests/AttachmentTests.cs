@@ -19,13 +19,13 @@ namespace Fenbevel.Tests
             return fm;
         }
 
-        static void Upload(FileManage fm, string path, string user)
+        static System.Collections.Generic.List<string> Upload(FileManage fm, string path, string user)
         {
             string saved = ClientInfo.user_code;
             ClientInfo.user_code = user;
             try
             {
-                Ui.Answering(() => { Ui.Click(fm, "btnPickFile"); for (int i = 0; i < 50 && Ui.Get<System.ComponentModel.BackgroundWorker>(fm, "backgroundWorkerUpload").IsBusy; i++) Ui.Pump(1); Ui.Pump(); },
+                return Ui.Answering(() => { Ui.Click(fm, "btnPickFile"); for (int i = 0; i < 50 && Ui.Get<System.ComponentModel.BackgroundWorker>(fm, "backgroundWorkerUpload").IsBusy; i++) Ui.Pump(1); Ui.Pump(); },
                     DialogResult.OK, Ui.PickFile(path));
             }
             finally { ClientInfo.user_code = saved; }
@@ -54,6 +54,9 @@ namespace Fenbevel.Tests
             string local = Path.Combine(Path.GetTempPath(), Path.GetFileName(path));
             File.Delete(local);
             dgv.CurrentCell = dgv.Rows[0].Cells["file_name"];
+            Ui.Call(fm, "dgvFile_CellContentClick", dgv, new DataGridViewCellEventArgs(dgv.Columns["file_name"].Index, -1));
+            Ui.Pump();
+            Assert.False(File.Exists(local));
             Assert.Empty(Ui.Answering(() =>
             {
                 Ui.Call(dgv, "OnCellContentClick", new DataGridViewCellEventArgs(dgv.Columns["file_name"].Index, 0));
@@ -68,6 +71,12 @@ namespace Fenbevel.Tests
             Assert.True(Ui.Get<Button>(fm, "btnDelete").Enabled);
             Ui.Answering(() => Ui.Click(fm, "btnDelete"));
             Assert.Equal(new[] { "zhangs" }, ((DataTable)dgv.DataSource).Rows.Cast<DataRow>().Select(r => r["upload_user"].ToString()));
+
+            // Of two files picked together, the one that the server refuses (over its request size) is reported and the other is listed.
+            string big = Path.Combine(Ui.Dir, "大附件" + busiId + ".bin");
+            File.WriteAllBytes(big, new byte[6 << 20]);
+            Assert.DoesNotContain(Upload(fm, "\"" + path + "\" \"" + big + "\"", ClientInfo.user_code), t => t.StartsWith("文件"));
+            Assert.Equal(new[] { "zhangs", ClientInfo.user_code }, ((DataTable)dgv.DataSource).Rows.Cast<DataRow>().Select(r => r["upload_user"].ToString()));
 
             fm.ViewOnly = true;
             Assert.False(Ui.Get<Button>(fm, "btnPickFile").Enabled);

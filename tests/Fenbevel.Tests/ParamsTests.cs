@@ -143,6 +143,10 @@ namespace Fenbevel.Tests
             Ui.Click(tvf, "btnShow");
             dlg = Application.OpenForms.OfType<FrmTreeListDialog>().Single();
             Assert.False(Ui.Get<ToolStripButton>(dlg, "toolStripButton1").Visible);
+            Find(Ui.Get<TreeView>(dlg, "treeView").Nodes, "信贷部").Checked = false;
+            dlg.ActiveControl = Ui.Get<TreeView>(dlg, "treeView");
+            Ui.Call(dlg, "ProcessDialogKey", Keys.Enter);
+            Assert.Equal("02,03", tvf.GetValues());
             dlg.Close();
             host.Close();
         }

@@ -84,6 +84,11 @@ namespace Fenbevel.Tests
             Assert.Equal("风险偏好调查", tabs.TabPages[0].Text);
 
             QuestionGroup group = tabs.TabPages[0].Controls.OfType<QuestionGroup>().Single();
+            FrmAddQuestion blank = new FrmAddQuestion();
+            blank.Show();
+            Assert.Equal("名称不能为空！", Ui.Box(() => Ui.Click(blank, "btnSubmit")));
+            Assert.Equal(DialogResult.None, blank.DialogResult);
+            blank.Close();
             Ui.Answering(() => Ui.Click(group, "btnAdd"), DialogResult.OK, Name("您能承受的最大亏损？"));
             Question q = Ui.Get<FlowLayoutPanel>(group, "panelMain").Controls.OfType<Question>().Single();
             foreach (var option in new[] { Tuple.Create("10%以内", 1), Tuple.Create("30%以上", 5) })
@@ -134,8 +139,30 @@ namespace Fenbevel.Tests
             Assert.Equal(Path.GetFileName(file), downloaded[0]);
             Assert.Equal(new byte[] { 9, 8, 7 }, downloaded[1]);
 
-            Assert.Equal(new[] { "", "删除成功！" }, Ui.Answering(() => Ui.Click(f, "btnDeleteTemplate")).Select(t => t.StartsWith("确定") ? "" : t.Split('|')[0]));
+            Func<IEnumerable<string>> delete = () => Ui.Answering(() => Ui.Click(f, "btnDeleteTemplate")).Select(t => t.StartsWith("确定") ? "" : t.Split('|')[0]);
+            Assert.Equal(new[] { "", "删除成功！" }, delete());
             Assert.False(new Template("QA").CheckExist(no.ToString()));
+
+            // Another client type: deleting the first of two templates loads the other, still unsaved, which saves later;
+            // deleting the only one, after an upload, leaves no template and no groups.
+            Ui.Get<ComboBox>(f, "cmbClientType").SelectedValue = "3";
+            Ui.Answering(() => Ui.Click(f, "btnAddTemplate"), DialogResult.OK, Name(Unique("机构模板")));
+            int first = (int)templates.SelectedValue;
+            Ui.Answering(() => Ui.Click(f, "btnAddGroup"), DialogResult.OK, Name("机构情况"));
+            Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave")));
+            Ui.Answering(() => Ui.Click(f, "btnAddTemplate"), DialogResult.OK, Name(Unique("机构模板")));
+            int second = (int)templates.SelectedValue;
+            templates.SelectedValue = first;
+            Assert.Single(tabs.TabPages);
+            Assert.Equal(new[] { "", "删除成功！" }, delete());
+            Assert.Equal(second, templates.SelectedValue);
+            Assert.Empty(tabs.TabPages);
+            Assert.Equal("保存成功！", Ui.Box(() => Ui.Click(f, "btnSave")));
+            Assert.True(new Template("QA").CheckExist(second.ToString()));
+            Assert.Equal("上传成功！", Ui.Box(() => Ui.Click(f, "btnUpload"), DialogResult.OK, Ui.PickFile(file)));
+            Assert.Equal(new[] { "", "删除成功！" }, delete());
+            Assert.Equal(-1, templates.SelectedIndex);
+            Assert.False(new Template("QA").CheckExist(second.ToString()));
             f.Close();
         }
 
@@ -250,6 +277,10 @@ namespace Fenbevel.Tests
             Assert.True(Ui.Get<TextBox>(f, "txtCustNo").ReadOnly);
             Assert.All(Questions(f), q => Assert.EndsWith(" 1,", q.Result));
             f.Show();
+            Ui.Get<CheckBox>(f, "cbxAnonymous").Checked = true;
+            Ui.Get<CheckBox>(f, "cbxAnonymous").Checked = false;
+            Assert.Equal(custNo, Ui.Get<TextBox>(f, "txtCustNo").Text);
+            Ui.Get<TextBox>(f, "txtClientName").Text = "王小明";
             Choose(Questions(f)[0], 0);
             Assert.Equal("请确认第1题是否已填写！", Ui.Box(() => Ui.Click(f, "btnSave")));
             Assert.True(qnaire.CheckExist(custNo));

@@ -77,6 +77,7 @@ namespace Fenbevel.Tests
             Assert.Equal("1、建立数据标准3、系统自动校验", Row(iff, "risk_desc", "风险数据不完整").Cells["limitation"].Value);
             Assert.Equal("2、设置提醒", Row(iff, "risk_desc", "报告延迟").Cells["limitation"].Value);
             Assert.Equal("", Row(iff, "risk_desc", "贷后检查不到位").Cells["limitation"].Value);
+            Assert.Equal("2、尾箱核查", Row(iff, "risk_desc", "现金清点差错").Cells["limitation"].Value);
             frm.Close();
         }
     }

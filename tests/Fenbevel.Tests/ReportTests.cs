@@ -158,6 +158,8 @@ namespace Fenbevel.Tests
             Ui.Get<TextBox>(f, "txtOtherLossSum").Text = "20";
             Ui.Get<TextBox>(f, "txtRetrieveSum").Text = "30";
             Assert.Equal("90", Ui.Get<TextBox>(f, "txtLossSum").Text);
+            Ui.Get<TextBox>(f, "txtRetrieveSum").Text = "";
+            Assert.Equal("120", Ui.Get<TextBox>(f, "txtLossSum").Text);
             Control custom = Ui.Get<UCCustomCols>(f, "uc").Tbpnl;
             Tagged<ComboBox>(custom, "affect_level").SelectedValue = "3";
             Tagged<CheckBox>(custom, "is_verified").Checked = true;
@@ -231,10 +233,14 @@ namespace Fenbevel.Tests
             Fenbevel.Services.BaseService.service.OpUploadFile(f.FileType, memoId, "意见附件.txt", new byte[] { 7 });
 
             dgv.CurrentCell = row.Cells["file_counts"];
+            Action<int> click = r => typeof(FileMan).GetMethod("dgvCheckMemo_CellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .Invoke(null, new object[] { dgv, new DataGridViewCellEventArgs(row.Cells["file_counts"].ColumnIndex, r) });
+            bool headerOpened = false;
+            Ui.Answering(() => click(-1), DialogResult.OK, g => headerOpened = true);
+            Assert.False(headerOpened);
             bool? viewOnly = null;
             int files = -1;
-            Ui.Answering(() => typeof(FileMan).GetMethod("dgvCheckMemo_CellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
-                .Invoke(null, new object[] { dgv, new DataGridViewCellEventArgs(row.Cells["file_counts"].ColumnIndex, row.Index) }),
+            Ui.Answering(() => click(row.Index),
                 DialogResult.OK, g =>
                 {
                     FileManage fm = Ui.Get<FileManage>(g, "fileManage");

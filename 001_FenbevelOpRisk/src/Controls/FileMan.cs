@@ -9,22 +9,23 @@ namespace Fenbevel.OpRisk.Controls {
             dgv.CellContentClick += new DataGridViewCellEventHandler(dgvCheckMemo_CellContentClick);
         }
         /// <summary>
-        /// Only clicks in the "file_counts" column act. The grid's form must implement IDgvBind or
-        /// the cast throws.
+        /// Only clicks on a row's cell in the "file_counts" column act; the header row is skipped.
+        /// The grid's form must implement IDgvBind or the cast throws.
         /// </summary>
         private static void dgvCheckMemo_CellContentClick(object sender, DataGridViewCellEventArgs e) {
             DataGridView dgv = (DataGridView)sender;
 
             IDgvBind f_own = (IDgvBind)dgv.FindForm();
 
-            if (dgv.Columns[e.ColumnIndex].Name == "file_counts") {
+            if (e.RowIndex >= 0 && dgv.Columns[e.ColumnIndex].Name == "file_counts") {
                 FrmFileManage frm = new FrmFileManage();
                 // Files open read-only when the row's user_code differs from the current user or
                 // the grid Tag is "view".
-                frm.SetParams(dgv.CurrentRow.Cells["memo_id"].Value.ToString(), f_own.FileType,
-                    dgv.CurrentRow.Cells["user_code"].Value.ToString() != Fenbevel.Client.ClientInfo.user_code
+                frm.SetParams(dgv.Rows[e.RowIndex].Cells["memo_id"].Value.ToString(), f_own.FileType,
+                    dgv.Rows[e.RowIndex].Cells["user_code"].Value.ToString() != Fenbevel.Client.ClientInfo.user_code
                     || (dgv.Tag != null && dgv.Tag.ToString() == "view"));
                 frm.ShowDialog();
+                frm.Dispose();
                 f_own.RefreshDgv();
             }
         }

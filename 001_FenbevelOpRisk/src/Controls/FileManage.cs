@@ -117,6 +117,8 @@ namespace Fenbevel.OpRisk.Controls
 
             if(e.Error != null)
                 ClientInfo.ShowError(e.Error.Message);
+            else if (e.Cancelled)
+                FillFileDgv(busiID); // 有文件上传失败（已提示），列出已上传的文件
             else
             {
                 //操作成功处理
@@ -195,9 +197,9 @@ namespace Fenbevel.OpRisk.Controls
                 byte[] data = BaseService.service.OpGetFileData(fileid);
                 File.WriteAllBytes(localFilePath, data);
             }
-            catch (Exception ee) { ClientInfo.ShowError(ee); }
+            catch (Exception ee) { ClientInfo.ShowError(ee); objs[2] = bool.FalseString; }
             // The whole argument array is passed back so the completed handler can read the path
-            // and open flag.
+            // and open flag; a failed download clears the open flag.
             e.Result = objs;
         }
         /// <summary>
@@ -254,8 +256,8 @@ namespace Fenbevel.OpRisk.Controls
         /// </summary>
         private void dgvFile_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Only clicks in the file_name link column start a download.
-            if (e.ColumnIndex == dgvFile.Columns["file_name"].Index)
+            // Only clicks on a row's cell in the file_name link column start a download.
+            if (e.RowIndex >= 0 && e.ColumnIndex == dgvFile.Columns["file_name"].Index)
             {
                 try
                 {

@@ -67,10 +67,10 @@ namespace Fenbevel.OpRisk.Controls {
 
         /// <summary>
         /// Requires TreeViewFull to be set, because the checked ids are pushed to the owner before
-        /// the pop-up closes.
+        /// the pop-up closes; a disabled owner gets nothing back, also when Enter presses OK.
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e) {
-            this.tvf.SetStatus(this.GetValues());
+            if (canChecked) this.tvf.SetStatus(this.GetValues());
             this.Close();
         }
 
