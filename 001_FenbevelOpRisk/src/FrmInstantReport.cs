@@ -68,7 +68,7 @@ namespace Fenbevel.OpRisk
         private Label label3;
         private TabPage pagAffect;
         private TextBox txtLossSum;
-        private TextBox txtLossOherSum;
+        private TextBox txtLossOtherSum;
         private TextBox txtLossBeginSum;
         private TextBox txtReSource;
         private TextBox txtReOtherSum;
@@ -154,7 +154,7 @@ namespace Fenbevel.OpRisk
             this.lblMeasure = new System.Windows.Forms.Label();
             this.lblOtherEffect = new System.Windows.Forms.Label();
             this.txtLossSum = new System.Windows.Forms.TextBox();
-            this.txtLossOherSum = new System.Windows.Forms.TextBox();
+            this.txtLossOtherSum = new System.Windows.Forms.TextBox();
             this.txtLossBeginSum = new System.Windows.Forms.TextBox();
             this.txtReSource = new System.Windows.Forms.TextBox();
             this.txtReOtherSum = new System.Windows.Forms.TextBox();
@@ -479,7 +479,7 @@ namespace Fenbevel.OpRisk
             this.pagAffect.Controls.Add(this.lblMeasure);
             this.pagAffect.Controls.Add(this.lblOtherEffect);
             this.pagAffect.Controls.Add(this.txtLossSum);
-            this.pagAffect.Controls.Add(this.txtLossOherSum);
+            this.pagAffect.Controls.Add(this.txtLossOtherSum);
             this.pagAffect.Controls.Add(this.txtLossBeginSum);
             this.pagAffect.Controls.Add(this.txtReSource);
             this.pagAffect.Controls.Add(this.txtReOtherSum);
@@ -545,15 +545,15 @@ namespace Fenbevel.OpRisk
             this.txtLossSum.Tag = "loss_sum";
             this.txtLossSum.TextChanged += new System.EventHandler(this.txtSum_TextChanged);
             // 
-            // txtLossOherSum
+            // txtLossOtherSum
             // 
-            this.txtLossOherSum.ForeColor = System.Drawing.Color.Green;
-            this.txtLossOherSum.Location = new System.Drawing.Point(110, 33);
-            this.txtLossOherSum.Name = "txtLossOherSum";
-            this.txtLossOherSum.Size = new System.Drawing.Size(120, 21);
-            this.txtLossOherSum.TabIndex = 1;
-            this.txtLossOherSum.Tag = "loss_other_sum";
-            this.txtLossOherSum.TextChanged += new System.EventHandler(this.txtSum_TextChanged);
+            this.txtLossOtherSum.ForeColor = System.Drawing.Color.Green;
+            this.txtLossOtherSum.Location = new System.Drawing.Point(110, 33);
+            this.txtLossOtherSum.Name = "txtLossOtherSum";
+            this.txtLossOtherSum.Size = new System.Drawing.Size(120, 21);
+            this.txtLossOtherSum.TabIndex = 1;
+            this.txtLossOtherSum.Tag = "loss_other_sum";
+            this.txtLossOtherSum.TextChanged += new System.EventHandler(this.txtSum_TextChanged);
             // 
             // txtLossBeginSum
             // 
@@ -1030,7 +1030,7 @@ namespace Fenbevel.OpRisk
             // and table.
             this.btnPrint.Click += new EventHandler(Controllable.btnPrint_Click);
             textBoxSum[0] = this.txtLossBeginSum;
-            textBoxSum[1] = this.txtLossOherSum;
+            textBoxSum[1] = this.txtLossOtherSum;
             textBoxSum[2] = this.txtReOtherSum;
             textBoxSum[3] = this.txtLossSum;
 
@@ -1038,11 +1038,11 @@ namespace Fenbevel.OpRisk
             {
                 // Dictionary binding failures disable the whole form, because GetValues reads
                 // SelectedValue from these combos and cannot work without them.
-                DataDictoinaryBuilder.Build().DataBind("9061", cmbCauseType);
-                DataDictoinaryBuilder.Build().DataBind("9060", cmbReportType);
+                DataDictionaryBuilder.Build().DataBind("9061", cmbCauseType);
+                DataDictionaryBuilder.Build().DataBind("9060", cmbReportType);
 
                 OpDataSet ds = new OpDataSet();
-                DataDictoinaryBuilder.Build().DataBind(ds.TbUserDept.DefaultView, cmbReportUnit);
+                DataDictionaryBuilder.Build().DataBind(ds.TbUserDept.DefaultView, cmbReportUnit);
             }
             catch (Exception e)
             {
@@ -1136,9 +1136,9 @@ namespace Fenbevel.OpRisk
         {
             // txtLossSum is left out here so that writing the computed total does not trigger
             // another recalculation.
-            this.txtLossBeginSum.TextChanged += new System.EventHandler(this.txtSum_TextChanged1);
-            this.txtLossOherSum.TextChanged += new System.EventHandler(this.txtSum_TextChanged1);
-            this.txtReOtherSum.TextChanged += new System.EventHandler(this.txtSum_TextChanged1);
+            this.txtLossBeginSum.TextChanged += new System.EventHandler(this.CalcLossSum_TextChanged);
+            this.txtLossOtherSum.TextChanged += new System.EventHandler(this.CalcLossSum_TextChanged);
+            this.txtReOtherSum.TextChanged += new System.EventHandler(this.CalcLossSum_TextChanged);
         }
 
         /// <summary>
@@ -1252,7 +1252,7 @@ namespace Fenbevel.OpRisk
         /// Recomputes the total only when an input box changes. Writing txtLossSum raises its own
         /// TextChanged, and the sender check stops that from looping.
         /// </summary>
-        private void txtSum_TextChanged1(object sender, EventArgs e)
+        private void CalcLossSum_TextChanged(object sender, EventArgs e)
         {
             TextBox txt = (TextBox)sender;
             if(txt != this.txtLossSum)
@@ -1312,7 +1312,7 @@ namespace Fenbevel.OpRisk
             values[18] = this.rbnIsMarketRisk.Value;
             values[19] = this.txtMarketRisk.Text.Trim();
             values[20] = this.txtLossBeginSum.Text.Trim();
-            values[21] = this.txtLossOherSum.Text.Trim();
+            values[21] = this.txtLossOtherSum.Text.Trim();
             values[22] = this.txtReOtherSum.Text.Trim();
             values[23] = this.dtpReOtherDate.Checked ? ClientInfo.DateFormat(this.dtpReOtherDate.Value) : "";
             values[24] = this.txtReSource.Text.Trim();

@@ -139,7 +139,7 @@ namespace Fenbevel.OpRisk
                 DataTable inTable = ((DataView)iff.datagrid.DataSource).ToTable();
 
                 object[] columnTotal = null;
-                object[] columnTotal1 = null;
+                object[] columnShare = null;
 
                 int firstPos = -1;
                 for (int i = 0; i < iff.output.Length; i++)
@@ -147,7 +147,7 @@ namespace Fenbevel.OpRisk
                     if (iff.output[i].FIELD_NAME.StartsWith("cn") && iff.datagrid.Rows.Count > 0)
                     {
                         if (columnTotal == null) columnTotal = new object[iff.output.Length];
-                        if (columnTotal1 == null) columnTotal1 = new object[iff.output.Length];
+                        if (columnShare == null) columnShare = new object[iff.output.Length];
                         // Column i of the DataTable is assumed to line up with output[i] and grid
                         // column i. The "True" filter makes the sum cover every row.
                         columnTotal[i] = inTable.Compute("SUM(" + inTable.Columns[i].ColumnName + ")", "True");
@@ -155,7 +155,7 @@ namespace Fenbevel.OpRisk
                         // that column's share. For example, 3 of cn=12 gives 0.25, which shows as
                         // 25% under the "p" format below. The table must have a column named
                         // exactly "cn".
-                        columnTotal1[i] = inTable.Compute("SUM(" + inTable.Columns[i].ColumnName + ")/SUM(cn)", "True");
+                        columnShare[i] = inTable.Compute("SUM(" + inTable.Columns[i].ColumnName + ")/SUM(cn)", "True");
                     }
                     // The label cell goes in the first visible column. If a later visible column
                     // has GROUP_FLAG "1", the label goes there instead, with the last such column
@@ -188,10 +188,10 @@ namespace Fenbevel.OpRisk
 
                 // This block runs whenever a share row was built, even if firstPos is still -1. In
                 // that case the label write would be out of range.
-                if (columnTotal1 != null)
+                if (columnShare != null)
                 {
-                    columnTotal1[firstPos] = "风险所占比重：";
-                    DataRow newRow = inTable.Rows.Add(columnTotal1);
+                    columnShare[firstPos] = "风险所占比重：";
+                    DataRow newRow = inTable.Rows.Add(columnShare);
                     if (!inTable.Columns.Contains("column_total1"))
                     {
                         DataColumn newCol = inTable.Columns.Add("column_total1", typeof(int));

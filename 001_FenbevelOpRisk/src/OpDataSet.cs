@@ -64,7 +64,6 @@ namespace Fenbevel.OpRisk {
         }
 
         public DataTable GetCheckUsers(string rptType) {
-            DataTable dt;
             // Maps a report type onto the busi_type stored on the server. inner and outer map to
             // loss, instant is kept as is, and anything else maps to rcsa.
             if (rptType == "inner" || rptType == "outer")
@@ -74,26 +73,23 @@ namespace Fenbevel.OpRisk {
             // This sets the filter on the shared cached view, so it replaces any earlier filter.
             // Callers get a detached copy from ToTable and are not affected by the next filter.
             TbCheckUser.DefaultView.RowFilter = "busi_type = '" + rptType + "'";
-            dt = TbCheckUser.DefaultView.ToTable();
-            return dt;
+            return TbCheckUser.DefaultView.ToTable();
         }
 
         public DataTable GetCheckStatus(string rptType) {
-            DataTable dt;
             if (rptType == "inner" || rptType == "outer")
                 rptType = "loss";
             else if (rptType != "instant")
                 rptType = "rcsa";
             TbCheckStatus.DefaultView.RowFilter = "busi_type = '" + rptType + "'";
-            dt = TbCheckStatus.DefaultView.ToTable();
-            return dt;
+            return TbCheckStatus.DefaultView.ToTable();
         }
 
         #region 业务类型
         DataTable TbType {
             get {
                 if (tbType == null) {
-                    tbType = DataDictoinaryBuilder.Build()["9070"];
+                    tbType = DataDictionaryBuilder.Build()["9070"];
                 }
                 return tbType;
             }
@@ -159,7 +155,7 @@ namespace Fenbevel.OpRisk {
         /// <summary>
         /// This is the default filter text for the happen-unit list.
         /// </summary>
-        public string fiterHappenUnit = "dept_name = '所有部门'";
+        public string filterHappenUnit = "dept_name = '所有部门'";
 
         #region 影响类型
 
@@ -169,7 +165,7 @@ namespace Fenbevel.OpRisk {
         public DataTable TbAffectReport {
             get {
                 if (tbAffectReport == null) {
-                    tbAffectReport = DataDictoinaryBuilder.Build()["9050"];
+                    tbAffectReport = DataDictionaryBuilder.Build()["9050"];
                 }
                 return tbAffectReport;
             }
@@ -181,7 +177,7 @@ namespace Fenbevel.OpRisk {
         public DataTable TbAffectRepay {
             get {
                 if (tbAffectRepay == null) {
-                    tbAffectRepay = DataDictoinaryBuilder.Build()["9051"];
+                    tbAffectRepay = DataDictionaryBuilder.Build()["9051"];
                 }
                 return tbAffectRepay;
             }
@@ -193,7 +189,7 @@ namespace Fenbevel.OpRisk {
         public DataTable TbAffectWardship {
             get {
                 if (tbAffectWardship == null) {
-                    tbAffectWardship = DataDictoinaryBuilder.Build()["9052"];
+                    tbAffectWardship = DataDictionaryBuilder.Build()["9052"];
                 }
                 return tbAffectWardship;
             }
@@ -205,7 +201,7 @@ namespace Fenbevel.OpRisk {
         public DataTable TbAffectMarket {
             get {
                 if (tbAffectMarket == null) {
-                    tbAffectMarket = DataDictoinaryBuilder.Build()["9053"];
+                    tbAffectMarket = DataDictionaryBuilder.Build()["9053"];
                 }
                 return tbAffectMarket;
             }
@@ -217,7 +213,7 @@ namespace Fenbevel.OpRisk {
         public DataTable TbAffectPersonnel {
             get {
                 if (tbAffectPersonnel == null) {
-                    tbAffectPersonnel = DataDictoinaryBuilder.Build()["9054"];
+                    tbAffectPersonnel = DataDictionaryBuilder.Build()["9054"];
                 }
                 return tbAffectPersonnel;
             }

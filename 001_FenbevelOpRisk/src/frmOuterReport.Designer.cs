@@ -460,7 +460,7 @@ namespace Fenbevel.OpRisk
             this.txtBeginLossSum.Size = new System.Drawing.Size(120, 21);
             this.txtBeginLossSum.TabIndex = 76;
             this.txtBeginLossSum.Tag = "begin_loss_sum";
-            this.txtBeginLossSum.TextChanged += new System.EventHandler(this.txtSum_TextChanged1);
+            this.txtBeginLossSum.TextChanged += new System.EventHandler(this.txtSum_TextChanged);
             // 
             // txtEnlighten
             // 
@@ -514,7 +514,7 @@ namespace Fenbevel.OpRisk
             this.txtLossSum.Size = new System.Drawing.Size(120, 21);
             this.txtLossSum.TabIndex = 81;
             this.txtLossSum.Tag = "loss_sum";
-            this.txtLossSum.TextChanged += new System.EventHandler(this.txtSum_TextChanged1);
+            this.txtLossSum.TextChanged += new System.EventHandler(this.txtSum_TextChanged);
             // 
             // label28
             // 
@@ -551,7 +551,7 @@ namespace Fenbevel.OpRisk
             this.txtRetrieveSum.Size = new System.Drawing.Size(120, 21);
             this.txtRetrieveSum.TabIndex = 78;
             this.txtRetrieveSum.Tag = "retrieve_sum";
-            this.txtRetrieveSum.TextChanged += new System.EventHandler(this.txtSum_TextChanged1);
+            this.txtRetrieveSum.TextChanged += new System.EventHandler(this.txtSum_TextChanged);
             // 
             // label26
             // 
@@ -578,7 +578,7 @@ namespace Fenbevel.OpRisk
             this.txtOtherLossSum.Size = new System.Drawing.Size(120, 21);
             this.txtOtherLossSum.TabIndex = 77;
             this.txtOtherLossSum.Tag = "other_loss_sum";
-            this.txtOtherLossSum.TextChanged += new System.EventHandler(this.txtSum_TextChanged1);
+            this.txtOtherLossSum.TextChanged += new System.EventHandler(this.txtSum_TextChanged);
             // 
             // label24
             // 

@@ -34,7 +34,7 @@ namespace Fenbevel.OpRisk
             try
             {
                 ods = new OpDataSet();
-                DataDictoinaryBuilder.Build().DataBind("9061", cmbCauseType);
+                DataDictionaryBuilder.Build().DataBind("9061", cmbCauseType);
                 WSDataDictionary.ListDataBind(ods.TbType1.DefaultView, cmbType1);
             }
             catch (Exception ex)
@@ -108,16 +108,16 @@ namespace Fenbevel.OpRisk
 
         private void AddSumControlEvent()
         {
-            // These handlers are added after the designer has wired txtSum_TextChanged1 to the
+            // These handlers are added after the designer has wired txtSum_TextChanged to the
             // same boxes. Handlers run in the order they were added, so sumValue is parsed before
             // the total reads it. Registering this earlier would make the total use stale values.
-            this.txtBeginLossSum.TextChanged += new EventHandler(this.txtSum_TextChanged2);
-            this.txtRetrieveSum.TextChanged += new EventHandler(this.txtSum_TextChanged2);
-            this.txtOtherLossSum.TextChanged += new EventHandler(this.txtSum_TextChanged2);
-            this.txtLossSum.TextChanged += new EventHandler(this.txtSum_TextChanged2);
+            this.txtBeginLossSum.TextChanged += new EventHandler(this.CalcLossSum_TextChanged);
+            this.txtRetrieveSum.TextChanged += new EventHandler(this.CalcLossSum_TextChanged);
+            this.txtOtherLossSum.TextChanged += new EventHandler(this.CalcLossSum_TextChanged);
+            this.txtLossSum.TextChanged += new EventHandler(this.CalcLossSum_TextChanged);
         }
 
-        private void txtSum_TextChanged1(object sender, EventArgs e)
+        private void txtSum_TextChanged(object sender, EventArgs e)
         {
             TextBox tbx = (TextBox)sender;
             string strSum = tbx.Text.Trim();
@@ -149,7 +149,7 @@ namespace Fenbevel.OpRisk
             }
         }
 
-        private void txtSum_TextChanged2(object sender, EventArgs e)
+        private void CalcLossSum_TextChanged(object sender, EventArgs e)
         {
             TextBox tbx = (TextBox)sender;
             double dblSum = 0;

@@ -142,7 +142,7 @@ namespace Fenbevel.Questionnaire
         private int titleNo;
         private int subTitleNo;
         private string subTitle;
-        private bool requried;
+        private bool required;
         private QuestionRadioFactory factory;
         private Control[] options = new Control[0];
         private DataTable statistic;
@@ -182,7 +182,7 @@ namespace Fenbevel.Questionnaire
         {
             this.tm = query.Tmplate;
             SetSubTitle(titleNo, subTitleNo);
-            DataRow[] rows = tm.GetAswerModel(titleNo, subTitleNo);
+            DataRow[] rows = tm.GetAnswerModel(titleNo, subTitleNo);
             string[] names = new string[rows.Length];
             string[] texts = new string[rows.Length];
             for (int i = 0; i < rows.Length; i++)
@@ -218,13 +218,13 @@ namespace Fenbevel.Questionnaire
             this.subTitleNo = subTitleNo;
             DataRow dr = tm.GetSubTitle(titleNo, subTitleNo);
             subTitle = dr["sub_title_name"].ToString();
-            Requried = dr["required"].ToString() == "1";
+            Required = dr["required"].ToString() == "1";
         }
 
         private void ShowOptions()
         {
             foreach (Control ctl in options) panelMain.Controls.Remove(ctl);
-            DataRow[] rows = tm.GetAswerModel(titleNo, subTitleNo);
+            DataRow[] rows = tm.GetAnswerModel(titleNo, subTitleNo);
             string[] names = new string[rows.Length];
             string[] texts = new string[rows.Length];
             bool[] isChecked = new bool[rows.Length];
@@ -287,17 +287,17 @@ namespace Fenbevel.Questionnaire
             set
             {
                 subTitle = value;
-                Requried = requried;
+                Required = required;
             }
         }
 
-        public bool Requried
+        public bool Required
         {
-            get { return requried; }
+            get { return required; }
             set
             {
-                requried = value;
-                lblTitle.Text = (subTitleNo + 1) + "、" + subTitle + (requried ? " *" : "");
+                required = value;
+                lblTitle.Text = (subTitleNo + 1) + "、" + subTitle + (required ? " *" : "");
             }
         }
 
@@ -369,7 +369,7 @@ namespace Fenbevel.Questionnaire
                 return;
             }
             int no = 0;
-            foreach (DataRow dr in tm.GetAswerModel(titleNo, subTitleNo))
+            foreach (DataRow dr in tm.GetAnswerModel(titleNo, subTitleNo))
                 no = Math.Max(no, int.Parse(dr["answer_no"].ToString()));
             tm.AddAnswer(titleNo, subTitleNo, (no + 1).ToString(), txtAnswer.Text.Trim(), (int)numScore.Value);
             txtAnswer.Text = "";

@@ -278,12 +278,12 @@ namespace Fenbevel.Questionnaire
             if (selectedQuestion != null)
             {
                 FrmAddQuestion frmAddQuestion = new FrmAddQuestion();
-                frmAddQuestion.SetParams(selectedQuestion.SubTitle, selectedQuestion.Requried);
+                frmAddQuestion.SetParams(selectedQuestion.SubTitle, selectedQuestion.Required);
                 if (frmAddQuestion.ShowDialog().Equals(DialogResult.OK))
                 {
                     tm.ModifySubTitle(titleNo, selectedQuestion.SubTitleNo, frmAddQuestion.ResultName,frmAddQuestion.Required);
                     selectedQuestion.SubTitle = frmAddQuestion.ResultName;
-                    selectedQuestion.Requried = frmAddQuestion.Required;
+                    selectedQuestion.Required = frmAddQuestion.Required;
                     panelMain_Resize(null, null);
                 }
             }

@@ -37,11 +37,11 @@ namespace Fenbevel.Questionnaire
 		public Template (int templateNo)
 		{
 		   this.templateNo = templateNo;
-		   // The template number must exist in the cached version table; if it does not, foo[0]
+		   // The template number must exist in the cached version table; if it does not, rows[0]
 		   // throws.
-		   DataRow[] foo = TableVersion.Select("template_no = "+templateNo);
-		   Init(foo[0]["template_type"].ToString());
-		   ClientType = foo[0]["client_type"].ToString();
+		   DataRow[] rows = TableVersion.Select("template_no = "+templateNo);
+		   Init(rows[0]["template_type"].ToString());
+		   ClientType = rows[0]["client_type"].ToString();
 		}
 
 		//转义字符串中的单引号
@@ -69,7 +69,7 @@ namespace Fenbevel.Questionnaire
 				{
 					// Only client types with value '0' or '3' are kept. The result is cached for
 					// the whole program in a static field.
-					DataTable t = DataDictoinaryBuilder.Build()["1101"];
+					DataTable t = DataDictionaryBuilder.Build()["1101"];
 					t.DefaultView.RowFilter = "value in ('0','3')";
 					tableClientType = t.DefaultView .ToTable();
 					tableClientType.AcceptChanges();
@@ -243,11 +243,11 @@ namespace Fenbevel.Questionnaire
 
 			// The cached rows are deleted and accepted at once, so SaveVersion will not delete
 			// them again; other pending version changes stay for SaveVersion.
-			DataRow [] foo = TableVersion.Select("template_no = "+templateNo);
-			for(int i=0;i<foo.Length;i++)
+			DataRow [] rows = TableVersion.Select("template_no = "+templateNo);
+			for(int i=0;i<rows.Length;i++)
 			{
-				foo[i].Delete();
-				if (foo[i].RowState == DataRowState.Deleted) foo[i].AcceptChanges();
+				rows[i].Delete();
+				if (rows[i].RowState == DataRowState.Deleted) rows[i].AcceptChanges();
 			}
 		}
 		//添加标题
@@ -267,22 +267,22 @@ namespace Fenbevel.Questionnaire
 		{
 			// These title edits use the cached table directly, so TableTitle must have been read
 			// before; otherwise tableTitle is null.
-			DataRow[] foo = tableTitle.Select("title_no = "+titleNo);
-			if(foo.Length > 0)
-				foo[0]["title_name"] = titleName;
+			DataRow[] rows = tableTitle.Select("title_no = "+titleNo);
+			if(rows.Length > 0)
+				rows[0]["title_name"] = titleName;
 		}
 		//删除标题
 		public void DeleteTitle(int titleNo)
 		{
-			DataRow [] foo = tableTitle.Select("title_no = "+titleNo);
-			for(int i=0;i<foo.Length;i++)
+			DataRow [] rows = tableTitle.Select("title_no = "+titleNo);
+			for(int i=0;i<rows.Length;i++)
 			{
-				foo[i].Delete();
+				rows[i].Delete();
 				// Each sub-title of the title is removed together with its answer options.
-				DataRow [] foo1 = tableSubTitle.Select("title_no = "+titleNo);
-				for(int j=0;j<foo1.Length;j++)
+				DataRow [] subTitles = tableSubTitle.Select("title_no = "+titleNo);
+				for(int j=0;j<subTitles.Length;j++)
 				{
-					DeleteSubTitle(titleNo,int.Parse(foo1[j]["sub_title_no"].ToString()));
+					DeleteSubTitle(titleNo,int.Parse(subTitles[j]["sub_title_no"].ToString()));
 				}
 			}
 		}
@@ -304,25 +304,25 @@ namespace Fenbevel.Questionnaire
 		//修改子标题
 		public void ModifySubTitle(int titleNo,int subTitleNo,string subTitleName,bool required)
 		{
-			DataRow [] foo = tableSubTitle.Select("title_no = "+titleNo + " and sub_title_no = "+subTitleNo);
-			if(foo.Length > 0 )
+			DataRow [] rows = tableSubTitle.Select("title_no = "+titleNo + " and sub_title_no = "+subTitleNo);
+			if(rows.Length > 0 )
 			{
-				foo[0]["sub_title_name"] = subTitleName;
-				foo[0]["required"] = required?"1":"0";
+				rows[0]["sub_title_name"] = subTitleName;
+				rows[0]["required"] = required?"1":"0";
 			}
 		}
 		//删除子标题
 		public void DeleteSubTitle(int titleNo,int subTitleNo)
 		{
-			DataRow [] foo = tableSubTitle.Select("title_no = "+titleNo +" and sub_title_no = "+subTitleNo);
-			for(int i=0;i<foo.Length;i++)
+			DataRow [] rows = tableSubTitle.Select("title_no = "+titleNo +" and sub_title_no = "+subTitleNo);
+			for(int i=0;i<rows.Length;i++)
 			{
-				foo[i].Delete();
+				rows[i].Delete();
 			}
-			DataRow[] foo1 = tableAnswerModel.Select("title_no = "+titleNo +" and sub_title_no = "+subTitleNo);
-			for(int i=0;i<foo1.Length;i++)
+			DataRow[] answers = tableAnswerModel.Select("title_no = "+titleNo +" and sub_title_no = "+subTitleNo);
+			for(int i=0;i<answers.Length;i++)
 			{
-				foo1[i].Delete();
+				answers[i].Delete();
 			}
 		}
 		//增加答案
@@ -337,20 +337,20 @@ namespace Fenbevel.Questionnaire
 		public void ModifyAnswer(int titleNo,int subTitleNo,string answerNo,string answerContent,int answerScore)
 		{
 			// answer_no is a string column, so it is quoted and its single quotes doubled.
-			DataRow[] foo = TableAnswerModel.Select("title_no  ="+titleNo+" and sub_title_no = "+subTitleNo +" and answer_no = '"+Esc(answerNo)+"'");
-			if(foo.Length > 0)
+			DataRow[] rows = TableAnswerModel.Select("title_no  ="+titleNo+" and sub_title_no = "+subTitleNo +" and answer_no = '"+Esc(answerNo)+"'");
+			if(rows.Length > 0)
 				{
-					foo[0]["answer_content"] = answerContent;
-					foo[0]["answer_score"] = answerScore;
+					rows[0]["answer_content"] = answerContent;
+					rows[0]["answer_score"] = answerScore;
 				}
 		}	
 		//删除答案
 		public void DeleteAnswer(int titleNo,int subTitleNo,string answerNo)
 		{
-			DataRow[] foo = tableAnswerModel.Select("title_no = "+titleNo +" and sub_title_no = "+subTitleNo +" and answer_no = '"+Esc(answerNo)+"'");
-			for(int i=0;i<foo.Length;i++)
+			DataRow[] rows = tableAnswerModel.Select("title_no = "+titleNo +" and sub_title_no = "+subTitleNo +" and answer_no = '"+Esc(answerNo)+"'");
+			for(int i=0;i<rows.Length;i++)
 			{
-				foo[i].Delete();
+				rows[i].Delete();
 			}
 		}
 		//保存数据
@@ -695,20 +695,20 @@ namespace Fenbevel.Questionnaire
 		//根据标题编号获得子标题
 		public DataRow [] GetSubTitle(int titleNo)
 		{
-			DataRow[] foo = this.TableSubTitle.Select("title_no = "+titleNo);
-			return foo;
+			DataRow[] rows = this.TableSubTitle.Select("title_no = "+titleNo);
+			return rows;
 		}
 		//根据标题编号与子标题编号获得一行子标题数据
 		public DataRow GetSubTitle(int titleNo,int subTitleNo)
 		{
-			DataRow[] foo = this.TableSubTitle.Select("title_no = "+titleNo+" and sub_title_no = "+subTitleNo);
-			return foo.Length == 0 ? null : foo[0];
+			DataRow[] rows = this.TableSubTitle.Select("title_no = "+titleNo+" and sub_title_no = "+subTitleNo);
+			return rows.Length == 0 ? null : rows[0];
 		}
 		//根据标题编号与子标题编号获得答案
-		public DataRow[] GetAswerModel(int titleNo,int subTitleNo)
+		public DataRow[] GetAnswerModel(int titleNo,int subTitleNo)
 		{
-			DataRow[] foo = this.TableAnswerModel.Select("title_no = "+titleNo+" and sub_title_no = "+subTitleNo);
-			return foo;
+			DataRow[] rows = this.TableAnswerModel.Select("title_no = "+titleNo+" and sub_title_no = "+subTitleNo);
+			return rows;
 		}
 		//检查模板是否已存在.
 		public bool CheckExist(string templateNo)
@@ -717,8 +717,8 @@ namespace Fenbevel.Questionnaire
 			// int.Parse throws on text that is not a number, so only numbers reach the SQL.
 			string sql = "select * from "+VersionInfo.TablePrefix+"tb_version where template_no = "+int.Parse(templateNo);
 			dbc.SetCommand(sql);
-			DataTable foo = dbc.ExecuteQuery();
-			return foo.Rows.Count > 0;
+			DataTable rows = dbc.ExecuteQuery();
+			return rows.Rows.Count > 0;
 			
 		}
 		//写入数据库
@@ -737,19 +737,19 @@ namespace Fenbevel.Questionnaire
 			
 			// This uses the field, so a template built by type alone looks up -1 here and returns
 			// two nulls.
-			DataRow[] foo = TableVersion.Select("template_no = "+templateNo);
-			if(foo.Length > 0 )
+			DataRow[] rows = TableVersion.Select("template_no = "+templateNo);
+			if(rows.Length > 0 )
 			{
-				string templateFile = foo[0]["template_file"].ToString();
+				string templateFile = rows[0]["template_file"].ToString();
 				// A version with no file path cannot be fetched, so this is an error, not an empty
 				// result.
 				if(templateFile.Length <= 0)
 					throw new Exception("该模板没有上传相应文件！");
-				FileInfo fi= new FileInfo(foo[0]["template_file"].ToString());
+				FileInfo fi= new FileInfo(rows[0]["template_file"].ToString());
 				// result[0] holds the file name without its folder and result[1] holds what the
 				// service returns for the full stored path.
 				result[0] = fi.Name;
-				result[1] = BaseService.service.GetTemplateFile(foo[0]["template_file"].ToString());
+				result[1] = BaseService.service.GetTemplateFile(rows[0]["template_file"].ToString());
 			}
 			return result;
 		}

@@ -127,22 +127,22 @@ namespace Fenbevel.Tests
             host.Controls.Add(tvf);
             host.Show();
             OpDataSet ods = new OpDataSet();
-            tvf.DataBind(ods.TbDept, "dept_code", "dept_name", "dept_level", 2, ods.fiterHappenUnit);
+            tvf.DataBind(ods.TbDept, "dept_code", "dept_name", "dept_level", 2, ods.filterHappenUnit);
             tvf.SetStatus("02");
             Assert.Equal("02", tvf.GetValues());
             Assert.Equal("风险管理部", tvf.GetTexts());
 
             Ui.Click(tvf, "btnShow");
             FrmTreeListDialog dlg = Application.OpenForms.OfType<FrmTreeListDialog>().Single();
-            Assert.True(Ui.Get<ToolStripButton>(dlg, "toolStripButton1").Visible);
+            Assert.True(Ui.Get<ToolStripButton>(dlg, "toolStripButtonOk").Visible);
             Find(Ui.Get<TreeView>(dlg, "treeView").Nodes, "信贷部").Checked = true;
-            Ui.Get<ToolStripButton>(dlg, "toolStripButton1").PerformClick();
+            Ui.Get<ToolStripButton>(dlg, "toolStripButtonOk").PerformClick();
             Assert.Equal("02,03", tvf.GetValues());
 
             tvf.Enabled = false;
             Ui.Click(tvf, "btnShow");
             dlg = Application.OpenForms.OfType<FrmTreeListDialog>().Single();
-            Assert.False(Ui.Get<ToolStripButton>(dlg, "toolStripButton1").Visible);
+            Assert.False(Ui.Get<ToolStripButton>(dlg, "toolStripButtonOk").Visible);
             Find(Ui.Get<TreeView>(dlg, "treeView").Nodes, "信贷部").Checked = false;
             dlg.ActiveControl = Ui.Get<TreeView>(dlg, "treeView");
             Ui.Call(dlg, "ProcessDialogKey", Keys.Enter);

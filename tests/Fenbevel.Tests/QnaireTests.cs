@@ -58,7 +58,7 @@ namespace Fenbevel.Tests
 
         static int FirstOptionScore(Template tm)
         {
-            return tm.TableSubTitle.Rows.Cast<DataRow>().Sum(s => (int)tm.GetAswerModel((int)s["title_no"], (int)s["sub_title_no"])[0]["answer_score"]);
+            return tm.TableSubTitle.Rows.Cast<DataRow>().Sum(s => (int)tm.GetAnswerModel((int)s["title_no"], (int)s["sub_title_no"])[0]["answer_score"]);
         }
 
         [Fact]
@@ -124,7 +124,7 @@ namespace Fenbevel.Tests
             Assert.Equal("风险偏好调查", saved.TableTitle.Rows.Cast<DataRow>().Single()["title_name"]);
             Assert.Single(saved.TableSubTitle.Rows);
             Assert.Equal("您能承受的最大亏损？", saved.GetSubTitle(0, 0)["sub_title_name"]);
-            Assert.Equal(new object[] { "2", "50%以上", 8 }, saved.GetAswerModel(0, 0).Select(r => new[] { r["answer_no"], r["answer_content"], r["answer_score"] }).Single());
+            Assert.Equal(new object[] { "2", "50%以上", 8 }, saved.GetAnswerModel(0, 0).Select(r => new[] { r["answer_no"], r["answer_content"], r["answer_score"] }).Single());
 
             Ui.Answering(() => Ui.Click(f, "btnAddGroup"), DialogResult.OK, Name("未保存的组"));
             Assert.Equal("模板已更改，是否保存?", Ui.Box(() => templates.SelectedValue = 1, DialogResult.No));
@@ -314,7 +314,7 @@ namespace Fenbevel.Tests
             Assert.Equal("总计有" + total + "人回答问题", Ui.Get<Label>(f, "labelTotal").Text);
             QuestionGroup[] groups = Ui.Get<QuestionGroup[]>(f, "questionGroups");
             DataTable first = ((Question)groups[0].Questions[0]).tableStatistic;
-            string[] counts = query.GetCount(0, 0, tm.GetAswerModel(0, 0).Select(r => r["answer_no"].ToString()).ToArray(), "");
+            string[] counts = query.GetCount(0, 0, tm.GetAnswerModel(0, 0).Select(r => r["answer_no"].ToString()).ToArray(), "");
             Assert.Equal(Math.Round(int.Parse(counts[0]) * 100.0 / total, 2).ToString(), first.Rows[1]["HeaderCount"]);
             DataTable distribution = ((Question)groups[groups.Length - 1].Questions[0]).tableStatistic;
             Assert.Equal(tm.TableAdvice.Rows.Count + 1, distribution.Rows.Count);

@@ -93,12 +93,12 @@ namespace Fenbevel.Tests
             string title = Unique("即时");
             Ui.Get<TextBox>(f, "txtTitle").Text = title;
             Ui.Get<TextBox>(f, "txtLossBeginSum").Text = "1000";
-            Ui.Get<TextBox>(f, "txtLossOherSum").Text = "200";
+            Ui.Get<TextBox>(f, "txtLossOtherSum").Text = "200";
             Ui.Get<TextBox>(f, "txtReOtherSum").Text = "300";
             Assert.Equal("900", Ui.Get<TextBox>(f, "txtLossSum").Text);
-            Ui.Get<TextBox>(f, "txtLossOherSum").Text = "abc";
+            Ui.Get<TextBox>(f, "txtLossOtherSum").Text = "abc";
             Assert.False(Ui.Get<Button>(f, "btnSave").Enabled);
-            Ui.Get<TextBox>(f, "txtLossOherSum").Text = "";
+            Ui.Get<TextBox>(f, "txtLossOtherSum").Text = "";
             Assert.True(Ui.Get<Button>(f, "btnSave").Enabled);
             Assert.Equal("700", Ui.Get<TextBox>(f, "txtLossSum").Text);
 

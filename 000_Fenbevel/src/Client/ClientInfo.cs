@@ -30,7 +30,7 @@ namespace Fenbevel.Client
             MessageBox.Show(message ?? "", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
-        public static DateTime StrToDataTime(string s)
+        public static DateTime StrToDateTime(string s)
         {
             return DateTime.ParseExact(s.Substring(0, 8), "yyyyMMdd", CultureInfo.InvariantCulture);
         }
@@ -67,7 +67,7 @@ namespace Fenbevel.Client
 
     public static class PublicMethods
     {
-        public static void StarFile(string path)
+        public static void StartFile(string path)
         {
             // Off Windows the desktop's opener is handed the file.
             if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + path + "\"");

@@ -61,7 +61,7 @@ namespace Fenbevel.Services
         }
     }
 
-    public static class DataDictoinaryBuilder
+    public static class DataDictionaryBuilder
     {
         private static WSDataDictionary dictionary;
 

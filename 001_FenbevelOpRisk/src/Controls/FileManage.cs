@@ -132,11 +132,11 @@ namespace Fenbevel.OpRisk.Controls
         /// <summary>
         /// 显示文件列表
         /// </summary>
-        public void FillFileDgv(string buisID)
+        public void FillFileDgv(string busiID)
         {
             try
             {
-                this.dgvFile.DataSource = BaseService.service.OpGetFileList(buisID, busiType).Tables["File_List"];
+                this.dgvFile.DataSource = BaseService.service.OpGetFileList(busiID, busiType).Tables["File_List"];
             }
             catch (Exception ee) { ClientInfo.ShowError(ee); }
         }
@@ -219,7 +219,7 @@ namespace Fenbevel.OpRisk.Controls
                 string localFilePath = (string)o[1];
                 bool isOpen = bool.Parse((string)o[2]);
 
-                if (isOpen) PublicMethods.StarFile(localFilePath);//直接打开文件
+                if (isOpen) PublicMethods.StartFile(localFilePath);//直接打开文件
             }
             catch (Exception ee) { ClientInfo.ShowError(ee); }
         }

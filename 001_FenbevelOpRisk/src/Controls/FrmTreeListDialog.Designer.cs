@@ -31,7 +31,7 @@ namespace Fenbevel.OpRisk.Controls
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmTreeListDialog));
             this.toolStripMenu = new System.Windows.Forms.ToolStrip();
             this.toolStripButtonClose = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonOk = new System.Windows.Forms.ToolStripButton();
             this.btnClose = new System.Windows.Forms.Button();
             this.btnOk = new System.Windows.Forms.Button();
             this.treeView = new System.Windows.Forms.TreeView();
@@ -44,7 +44,7 @@ namespace Fenbevel.OpRisk.Controls
             this.toolStripMenu.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.toolStripMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripButtonClose,
-            this.toolStripButton1});
+            this.toolStripButtonOk});
             this.toolStripMenu.Location = new System.Drawing.Point(0, 0);
             this.toolStripMenu.Name = "toolStripMenu";
             this.toolStripMenu.Size = new System.Drawing.Size(241, 25);
@@ -64,14 +64,14 @@ namespace Fenbevel.OpRisk.Controls
             this.toolStripButtonClose.Text = "关闭";
             this.toolStripButtonClose.Click += new System.EventHandler(this.toolStripButtonClose_Click);
             // 
-            // toolStripButton1
+            // toolStripButtonOk
             // 
-            this.toolStripButton1.Image = global::Fenbevel.OpRisk.Properties.Resources.paramflag;
-            this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Size = new System.Drawing.Size(49, 22);
-            this.toolStripButton1.Text = "确定";
-            this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.toolStripButtonOk.Image = global::Fenbevel.OpRisk.Properties.Resources.paramflag;
+            this.toolStripButtonOk.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButtonOk.Name = "toolStripButtonOk";
+            this.toolStripButtonOk.Size = new System.Drawing.Size(49, 22);
+            this.toolStripButtonOk.Text = "确定";
+            this.toolStripButtonOk.Click += new System.EventHandler(this.toolStripButtonOk_Click);
             // 
             // btnClose
             // 
@@ -120,7 +120,7 @@ namespace Fenbevel.OpRisk.Controls
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "FrmCombListDialog";
             this.TopMost = true;
-            this.Deactivate += new System.EventHandler(this.FrmCombListDialog_Deactivate);
+            this.Deactivate += new System.EventHandler(this.FrmTreeListDialog_Deactivate);
             this.toolStripMenu.ResumeLayout(false);
             this.toolStripMenu.PerformLayout();
             this.ResumeLayout(false);
@@ -133,7 +133,7 @@ namespace Fenbevel.OpRisk.Controls
         private System.Windows.Forms.ToolStrip toolStripMenu;
         private System.Windows.Forms.ToolStripButton toolStripButtonClose;
         private System.Windows.Forms.Button btnClose;
-        private System.Windows.Forms.ToolStripButton toolStripButton1;
+        private System.Windows.Forms.ToolStripButton toolStripButtonOk;
         private System.Windows.Forms.Button btnOk;
         private System.Windows.Forms.TreeView treeView;
     }

@@ -30,7 +30,7 @@ namespace Fenbevel.OpRisk.Controls {
                 tvf = value;
                 canChecked = tvf.Enabled;
                 if(!canChecked) treeView.NodeMouseClick+=new TreeNodeMouseClickEventHandler(treeView_NodeMouseClick);
-                toolStripButton1.Visible = tvf.Enabled;
+                toolStripButtonOk.Visible = tvf.Enabled;
             }
             get { return tvf; }
         }
@@ -42,15 +42,15 @@ namespace Fenbevel.OpRisk.Controls {
             this.lvCol = lvCol;
             this.lvStep = lvStep;
             this.filterExp = filterExp;
-            TreeViewDataBond.DataBond(this.treeView, dtSource, idCol, txtCol, lvCol, lvStep, filterExp);
+            TreeViewDataBind.DataBind(this.treeView, dtSource, idCol, txtCol, lvCol, lvStep, filterExp);
         }
 
         public void SetStatus(string valuesList) {
-            TreeViewDataBond.SetStatus(this.treeView, valuesList, idCol);
+            TreeViewDataBind.SetStatus(this.treeView, valuesList, idCol);
         }
 
         public string GetValues() {
-            return TreeViewDataBond.GetValues(this.treeView, idCol);
+            return TreeViewDataBind.GetValues(this.treeView, idCol);
         }
 
         private void toolStripButtonClose_Click(object sender, EventArgs e) {
@@ -61,7 +61,7 @@ namespace Fenbevel.OpRisk.Controls {
             this.Close();
         }
 
-        private void toolStripButton1_Click(object sender, EventArgs e) {
+        private void toolStripButtonOk_Click(object sender, EventArgs e) {
             btnOk_Click(this.btnOk, e);
         }
 
@@ -77,7 +77,7 @@ namespace Fenbevel.OpRisk.Controls {
         /// <summary>
         /// Losing focus closes the pop-up like Close does, so unconfirmed changes are dropped.
         /// </summary>
-        private void FrmCombListDialog_Deactivate(object sender, EventArgs e) {
+        private void FrmTreeListDialog_Deactivate(object sender, EventArgs e) {
             btnClose_Click(this.btnClose, e);
         }
 

@@ -40,12 +40,12 @@ namespace Fenbevel.OpRisk.Controls {
             this.lvCol = lvCol;
             this.lvStep = lvStep;
             this.filterExp = filterExp;
-            TreeViewDataBond.DataBond(this.treeView, dtSource, idCol, txtCol, lvCol, lvStep, filterExp);
+            TreeViewDataBind.DataBind(this.treeView, dtSource, idCol, txtCol, lvCol, lvStep, filterExp);
         }
 
         /// <summary>
         /// Does not touch filterExp. The pop-up opened by btnShow binds with whatever filter was
-        /// stored last, through DataBond rather than DataBondAll.
+        /// stored last, through DataBind rather than DataBindAll.
         /// </summary>
         public void DataBindAll(DataTable dtSource, string idCol, string txtCol, string lvCol, int lvStep, string textAll) {
             this.dtSource = dtSource;
@@ -53,7 +53,7 @@ namespace Fenbevel.OpRisk.Controls {
             this.txtCol = txtCol;
             this.lvCol = lvCol;
             this.lvStep = lvStep;
-            TreeViewDataBond.DataBondAll(this.treeView, dtSource, idCol, txtCol, lvCol, lvStep, textAll);
+            TreeViewDataBind.DataBindAll(this.treeView, dtSource, idCol, txtCol, lvCol, lvStep, textAll);
         }
 
         [DefaultValue(true)]
@@ -100,18 +100,18 @@ namespace Fenbevel.OpRisk.Controls {
         }
 
         public void SetStatus(string valuesList) {
-            TreeViewDataBond.SetStatus(this.treeView, valuesList, idCol);
+            TreeViewDataBind.SetStatus(this.treeView, valuesList, idCol);
         }
 
         /// <summary>
         /// Returns checked ids in the form SetStatus accepts, so the two round-trip.
         /// </summary>
         public string GetValues() {
-            return TreeViewDataBond.GetValues(this.treeView, idCol);
+            return TreeViewDataBind.GetValues(this.treeView, idCol);
         }
 
         public string GetTexts() {
-            return TreeViewDataBond.GetTexts(this.treeView, txtCol);
+            return TreeViewDataBind.GetTexts(this.treeView, txtCol);
         }
 
         /// <summary>

@@ -84,7 +84,7 @@ namespace Fenbevel.OpRisk.Controls
                         cmb.DropDownStyle = ComboBoxStyle.DropDownList;
                         // 未显示的分页上也立即绑定，以便设置和读取 SelectedValue
                         cmb.BindingContext = new BindingContext();
-                        DataDictoinaryBuilder.Build().DataBind(dr["dic_code"].ToString(), cmb);
+                        DataDictionaryBuilder.Build().DataBind(dr["dic_code"].ToString(), cmb);
                         ctl = cmb;
                         break;
                     case "date":
@@ -105,7 +105,7 @@ namespace Fenbevel.OpRisk.Controls
                         OpDataSet ods = new OpDataSet();
                         TreeViewFull tvf = new TreeViewFull();
                         tvf.Height = 80;
-                        tvf.DataBind(ods.TbDept, "dept_code", "dept_name", "dept_level", 2, ods.fiterHappenUnit);
+                        tvf.DataBind(ods.TbDept, "dept_code", "dept_name", "dept_level", 2, ods.filterHappenUnit);
                         ctl = tvf;
                         break;
                     default:

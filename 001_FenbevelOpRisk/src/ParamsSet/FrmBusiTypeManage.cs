@@ -28,7 +28,7 @@ namespace Fenbevel.OpRisk.ParamsSet
                 // Rebuilds the whole tree from the working table, so any add, rename or delete
                 // becomes visible only through this call. The 2 is passed through to the binder as
                 // shown and "所有类型" is given as the root caption.
-                TreeViewDataBond.DataBondAll(tvBusiType, dm.TbTempBusiType, "value", "text", "value", 2, "所有类型");
+                TreeViewDataBind.DataBindAll(tvBusiType, dm.TbTempBusiType, "value", "text", "value", 2, "所有类型");
                 tvBusiType.ExpandAll();
                 if (tvBusiType.Nodes.Count > 0)
                     tvBusiType.SelectedNode = tvBusiType.Nodes[0];

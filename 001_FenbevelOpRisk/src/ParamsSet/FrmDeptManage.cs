@@ -86,7 +86,7 @@ namespace Fenbevel.OpRisk.ParamsSet
             {
                 // The tree is built from the same table the list reads, so moving a department
                 // only rewrites its dept_level in that shared table.
-                this.tvfDept.DataBind(this.dm.TbDeptTemp, "dept_code", "text", "dept_level", 2, dm.fiterHappenUnit);
+                this.tvfDept.DataBind(this.dm.TbDeptTemp, "dept_code", "text", "dept_level", 2, dm.filterHappenUnit);
                 /*需要过滤的部门*/
                 dm.TbDeptTemp.DefaultView.RowFilter = "len(dept_level) = 0 and dept_name <> '所有部门'";
                     

@@ -8,12 +8,12 @@ namespace Fenbevel.OpRisk.Controls
     /// <summary>
     /// 层级代码表绑定到树：节点 Tag 为数据行；级别代码每 lvStep 位一级，父节点的代码为去掉最后一级的代码
     /// </summary>
-    public static class TreeViewDataBond
+    public static class TreeViewDataBind
     {
         /// <summary>
         /// 绑定有级别代码的行，以及 filterExp 选出的行（如级别为空的根）
         /// </summary>
-        public static void DataBond(TreeView tv, DataTable src, string idCol, string txtCol, string lvCol, int lvStep, string filterExp)
+        public static void DataBind(TreeView tv, DataTable src, string idCol, string txtCol, string lvCol, int lvStep, string filterExp)
         {
             tv.Nodes.Clear();
             List<DataRow> rows = new List<DataRow>();
@@ -27,7 +27,7 @@ namespace Fenbevel.OpRisk.Controls
         /// <summary>
         /// 全部行挂在标题为 textAll 的根下，根的 Tag 是代码为空的行
         /// </summary>
-        public static void DataBondAll(TreeView tv, DataTable src, string idCol, string txtCol, string lvCol, int lvStep, string textAll)
+        public static void DataBindAll(TreeView tv, DataTable src, string idCol, string txtCol, string lvCol, int lvStep, string textAll)
         {
             tv.Nodes.Clear();
             DataRow rootRow = src.NewRow();
