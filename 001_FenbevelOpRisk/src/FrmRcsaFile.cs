@@ -397,7 +397,7 @@ namespace Fenbevel.OpRisk
             rptID = dgvr.Cells["report_id"].Value.ToString();
             checkStatus = dgvr.Cells["check_status"].Value.ToString();
 
-            ((Controls.FileManage)this.fmReport).SetParams(this.rptType, this.rptID);
+            this.fmReport.SetParams(this.rptType, this.rptID);
         }
 
         /// <summary>
@@ -413,8 +413,7 @@ namespace Fenbevel.OpRisk
 
             int groupid = 0;
             // Only the parse result is used; the trimmed text itself is what gets sent.
-            bool b = int.TryParse(this.txtGroupID.Text.Trim(), out groupid);
-            if (!b)
+            if (!int.TryParse(this.txtGroupID.Text.Trim(), out groupid))
             {
                 Client.ClientInfo.ShowInfo("组号为数字！");
                 return;

@@ -43,7 +43,7 @@ namespace Fenbevel.OpRisk {
                         if (dgvr.DataGridView.Columns.Contains(strValue))
                             if (dgvr.Cells[strValue].Value.ToString().Length > 0) {
                                 dtp.Checked = true;
-                                dtp.Value = ClientInfo.StrToDataTime(dgvr.Cells[strValue].Value.ToString().PadRight(8,'1'));
+                                dtp.Value = ClientInfo.StrToDateTime(dgvr.Cells[strValue].Value.ToString().PadRight(8,'1'));
                             }
                     } else if (ctl is CheckBox) {
                         CheckBox cb = (CheckBox)ctl;
@@ -78,17 +78,13 @@ namespace Fenbevel.OpRisk {
                     // ReadOnly rather than Enabled, so the text can still be selected and copied.
                     txt.ReadOnly = !flag;
                 } else if (ctl is ComboBox) {
-                    ComboBox cb = (ComboBox)ctl;
                     ctl.Enabled = flag;
                 } else if (ctl is DateTimePicker) {
-                    DateTimePicker dtp = (DateTimePicker)ctl;
-                    dtp.Enabled = flag;
+                    ctl.Enabled = flag;
                 } else if (ctl is CheckBox) {
-                    CheckBox cb = (CheckBox)ctl;
-                    cb.Enabled = flag;
+                    ctl.Enabled = flag;
                 } else if (ctl is RadioButtonGroup) {
-                    RadioButtonGroup rbg = (RadioButtonGroup)ctl;
-                    rbg.Enabled = flag;
+                    ctl.Enabled = flag;
                 } else if (ctl is TreeViewFull) {
                     TreeViewFull tvv = (TreeViewFull)ctl;
                     // Disables only the inner tree. Its pop-up button still opens, without OK.
