@@ -99,11 +99,11 @@ namespace Fenbevel.OpRisk
 
             #region 对于特定查询，对显示的文字根据实际情况显示颜色、汇总等
             
-            string ff;
-            ff = "52000610,52000630,52000650,52000700,52000970";
+            string funcIDs;
+            funcIDs = "52000610,52000630,52000650,52000700,52000970";
             // This is a substring test against a comma-joined list, so any FunctionId that is a
             // substring of the list also matches, for example "5200061".
-            if (ff.Contains(iff.FunctionId))
+            if (funcIDs.Contains(iff.FunctionId))
             {
                 string[] fieldNames = { "risk_probability", "risk_effect", "risk_import" };
                 for (int row = 0; row < iff.datagrid.Rows.Count; row++)
@@ -132,9 +132,9 @@ namespace Fenbevel.OpRisk
                     }
                 }
             }
-            ff = "52000710,52000720,52000980";
+            funcIDs = "52000710,52000720,52000980";
             // 合计数量和比重
-            if (ff.Contains(iff.FunctionId))
+            if (funcIDs.Contains(iff.FunctionId))
             {
                 DataTable inTable = ((DataView)iff.datagrid.DataSource).ToTable();
 

@@ -342,9 +342,9 @@ namespace Fenbevel.Questionnaire
                 // idxCmbTemplateNo was reset to -1 just above, so the first item the rebind
                 // selects always counts as a new choice and loads its advice table, even if its
                 // index matches the old one.
-                WSDataDictionary.ListDataBind(tm.ViewVersionFilted, cmbTemplateNo);
+                WSDataDictionary.ListDataBind(tm.ViewVersionFiltered, cmbTemplateNo);
                 //[2.1]方法1
-                if (tm.ViewVersionFilted.Table.Rows.Count == 0)
+                if (tm.ViewVersionFiltered.Table.Rows.Count == 0)
                 {
                     // With no template version for this client type, the grid is unbound and both
                     // adding rows and saving are blocked. Choosing a template turns them back on.

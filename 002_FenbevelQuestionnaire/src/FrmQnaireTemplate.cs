@@ -196,7 +196,7 @@ namespace Fenbevel.Questionnaire
             if (cmbClientType.SelectedIndex == idxCmbClientType) return;
 
             idxCmbClientType = cmbClientType.SelectedIndex;
-            // Set before rebinding, since the template list is read from tm.ViewVersionFilted.
+            // Set before rebinding, since the template list is read from tm.ViewVersionFiltered.
             tm.ClientType = cmbClientType.SelectedValue.ToString();
             try
             {
@@ -205,7 +205,7 @@ namespace Fenbevel.Questionnaire
                 // list also selects index 0. Without the reset, the handler would return early and
                 // the old groups would stay.
                 idxCmbTemplateNo = -1;
-                WSDataDictionary.ListDataBind(tm.ViewVersionFilted, cmbTemplateNo);
+                WSDataDictionary.ListDataBind(tm.ViewVersionFiltered, cmbTemplateNo);
 
                 // An empty list leaves nothing selected, so the groups of the previous template
                 // are cleared.
@@ -296,7 +296,7 @@ namespace Fenbevel.Questionnaire
             if (frm.ShowDialog().Equals(DialogResult.OK))
             {
                 int no = tm.AddTemplate(frm.templateName, frm.templateContent);
-                WSDataDictionary.ListDataBind(tm.ViewVersionFilted, cmbTemplateNo);
+                WSDataDictionary.ListDataBind(tm.ViewVersionFiltered, cmbTemplateNo);
                 // Setting the value fires cmbTemplateNo_SelectedIndexChanged, which asks about
                 // unsaved changes and loads the new template's groups.
                 cmbTemplateNo.SelectedValue = no;
@@ -318,7 +318,7 @@ namespace Fenbevel.Questionnaire
                     // makes the rebind load the template it selects; an empty list clears the groups.
                     tm.DeleteTemplate();
                     idxCmbTemplateNo = -1;
-                    WSDataDictionary.ListDataBind(tm.ViewVersionFilted, cmbTemplateNo);
+                    WSDataDictionary.ListDataBind(tm.ViewVersionFiltered, cmbTemplateNo);
                     if (cmbTemplateNo.SelectedIndex == -1) ClearPanelMain();
 
                     ClientInfo.ShowInfo("删除成功！");

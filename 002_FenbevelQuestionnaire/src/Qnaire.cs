@@ -149,9 +149,9 @@ namespace Fenbevel.Questionnaire
             dbc.ExecuteUpdate();
             for (int i = 0; i < result.Length; i++)
             {
-                string[] tempArr = result[i].Split(' ');
-                string[] tempArr1 = tempArr[0].Split(':');
-                sql = "insert into " + VersionInfo.TablePrefix + "tb_answers(template_no, qnaire_no, title_no, sub_title_no, answer_value) values(" + tm.TemplateNo + "," + QnaireNo + "," + int.Parse(tempArr1[0]) + "," + int.Parse(tempArr1[1]) + ",'" + EscapeSql(tempArr[1]) + "')";
+                string[] answerParts = result[i].Split(' ');
+                string[] questionNos = answerParts[0].Split(':');
+                sql = "insert into " + VersionInfo.TablePrefix + "tb_answers(template_no, qnaire_no, title_no, sub_title_no, answer_value) values(" + tm.TemplateNo + "," + QnaireNo + "," + int.Parse(questionNos[0]) + "," + int.Parse(questionNos[1]) + ",'" + EscapeSql(answerParts[1]) + "')";
                 dbc.SetCommand(sql);
                 dbc.ExecuteUpdate();
             }

@@ -149,14 +149,14 @@ namespace Fenbevel.Questionnaire
         {
             Label label = new Label();
             label.Font = new Font("宋体", 10.5f, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
-            double pert = double.Parse(itemPercent);
-            if (pert == 0.0)
+            double percent = double.Parse(itemPercent);
+            if (percent == 0.0)
             {
-                label.Text = pert.ToString() + "% (" + itemText + ")";
+                label.Text = percent.ToString() + "% (" + itemText + ")";
             }
             else
             {
-                label.Text = pert.ToString() + "% (" + itemText + ")";
+                label.Text = percent.ToString() + "% (" + itemText + ")";
             }
             label.Name = itemName;
             label.AutoSize = false;

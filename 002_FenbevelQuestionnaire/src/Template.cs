@@ -15,7 +15,7 @@ namespace Fenbevel.Questionnaire
 		private static DBConnect dbc = new VersionInfo().DBC;
 		private int templateNo=-1;
 		private static DataTable tableVersion;
-		private DataTable tableVersionFilted;
+		private DataTable tableVersionFiltered;
 		private DataTable tableTitle;
 		private DataTable tableSubTitle;
 		private DataTable tableAnswerModel;
@@ -126,7 +126,7 @@ namespace Fenbevel.Questionnaire
 				return tableVersion;	
 			}
 		}		
-		public DataView ViewVersionFilted
+		public DataView ViewVersionFiltered
 		{
 			get
 			{
@@ -134,9 +134,9 @@ namespace Fenbevel.Questionnaire
 				// stays in place for every other user of that view.
 				TableVersion.DefaultView.RowFilter = "template_type = '"+Esc(templateType)+"' and client_type = '"+Esc(this.clientType)+"'";
 
-				tableVersionFilted = TableVersion.DefaultView.ToTable();
+				tableVersionFiltered = TableVersion.DefaultView.ToTable();
 
-				return tableVersionFilted.DefaultView;
+				return tableVersionFiltered.DefaultView;
 				 
 			}
 		}		
@@ -373,7 +373,7 @@ namespace Fenbevel.Questionnaire
 			string sql = "";
 			string condition = "";
 			int i;
-			string sql1;
+			string deleteSql;
 			if(deleted != null)
 			{
 				// The deleted rows only keep their keys in the original version, so they are
@@ -394,14 +394,14 @@ namespace Fenbevel.Questionnaire
 			//修改
 			if(modified != null)
 			{
-				sql1 = "delete from "+VersionInfo.TablePrefix +"tb_version where template_no = ";
+				deleteSql = "delete from "+VersionInfo.TablePrefix +"tb_version where template_no = ";
 				sql = "insert into "+VersionInfo.TablePrefix +"tb_version values(";
 				for(i=0;i<modified.Rows.Count;i++)
 				{
 					// A changed version row is written as a delete followed by a full insert, so
 					// the insert must list all six columns in table order: template_no,
 					// template_name, template_content, template_type, template_file, client_type.
-					dbc.SetCommand(sql1+modified.Rows[i]["template_no"].ToString());
+					dbc.SetCommand(deleteSql+modified.Rows[i]["template_no"].ToString());
 					dbc.ExecuteUpdate();
 					condition = "";
 					condition = condition+","+modified.Rows[i]["template_no"].ToString();

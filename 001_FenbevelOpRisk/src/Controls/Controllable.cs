@@ -26,16 +26,16 @@ namespace Fenbevel.OpRisk.Controls {
             string strTagFile = ((Button)sender).Tag.ToString();
             if (sfd.ShowDialog().Equals(DialogResult.OK)) {
                 try {
-                    string filedName;
+                    string dirName;
                     string FullPath;
 
                     // DirectoryName has no trailing separator, so one is added.
-                    filedName = new System.IO.FileInfo(sfd.FileName).DirectoryName + "\\";
+                    dirName = new System.IO.FileInfo(sfd.FileName).DirectoryName + "\\";
 
                     // The template is looked up first beside the chosen file, then under
                     // IndiReport.ReportPath. E.g. Tag "T1" saved into folder X tries X\T1.xls,
                     // then ReportPath + "T1.xls".
-                    FullPath = filedName + strTagFile + ".xls";
+                    FullPath = dirName + strTagFile + ".xls";
                     if (!System.IO.File.Exists(FullPath))
                         FullPath = Fenbevel.Reports.IndiReport.ReportPath + strTagFile + ".xls";
                     if (!System.IO.File.Exists(FullPath)) {
