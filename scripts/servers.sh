@@ -35,7 +35,7 @@ if ! mariadb-admin --socket="$sock" ping >/dev/null 2>&1; then
   if [ $fresh = 1 ]; then
     sql="mariadb --socket=$sock -uroot --default-character-set=utf8mb4"
     $sql -e "create user 'fenbevel'@'127.0.0.1' identified by 'fenbevel'; grant all on *.* to 'fenbevel'@'127.0.0.1';"
-    for f in stubs/KsServer/db/schema.sql stubs/KsServer/db/seed.sql 002_FenbevelQuestionnaire/db/schema.sql 002_FenbevelQuestionnaire/db/seed.sql; do
+    for f in stubs/KsServer/db/schema.sql stubs/KsServer/db/seed.sql Fenbevel/Questionnaire/db/schema.sql Fenbevel/Questionnaire/db/seed.sql; do
       $sql < "$root/$f"
     done
   fi

@@ -1,5 +1,5 @@
 // Stand-in for the Crystal Reports runtime (a report renderer that is not rebuilt here): only the
-// CrystalDecisions.* members that 001_FenbevelOpRisk/src/Reports uses. It renders nothing.
+// CrystalDecisions.* members that Fenbevel/OpRisk/Reports uses. It renders nothing.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

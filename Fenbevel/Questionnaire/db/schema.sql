@@ -1,5 +1,5 @@
 -- Questionnaire database (Online configuration) for MariaDB in ORACLE mode. Column order is the
--- one that the INSERT ... VALUES statements of 002_FenbevelQuestionnaire/src need.
+-- one that the INSERT ... VALUES statements of Fenbevel/Questionnaire need.
 create database if not exists evaluation character set utf8mb4;
 create database if not exists params character set utf8mb4;
 create database if not exists ksmanage character set utf8mb4;
